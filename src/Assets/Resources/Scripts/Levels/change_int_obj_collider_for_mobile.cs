@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[RequireComponent (typeof(PolygonCollider2D))]
+public class change_int_obj_collider_for_mobile : MonoBehaviour 
+{
+
+	// Use this for initialization
+	void Start () 
+    {
+        if (root.mobile)
+        {
+            PolygonCollider2D p = GetComponent<PolygonCollider2D>();
+
+            if (p != null &&
+                transform.parent.gameObject != null)
+            {
+                PolygonCollider2D parent = transform.parent.gameObject.GetComponent<PolygonCollider2D>();
+
+            if (parent != null)
+                    parent.SetPath(0, p.GetPath(0));
+            }
+        }
+
+        gameObject.SetActive(false);
+	}
+}

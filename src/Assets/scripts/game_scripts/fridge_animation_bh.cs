@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class fridge_animation_bh : MonoBehaviour 
+{
+    public Interactable_fridge _script;
+
+    public void fridge_talk()
+    {
+        root.text_manager.next_item();
+    }
+
+    public void door_is_closed()
+    {
+        root.text_manager.next_item();
+    }
+}
