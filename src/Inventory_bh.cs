@@ -886,7 +886,7 @@ public class Inventory_bh : MonoBehaviour
                 root.create_description_monologue(_desc, "_");
                 root.remove_item("mongoose_wallet");
                 root.add_item("mongoose_wallet_empty");
-                root.add_item(constNames.item_romkeys);
+                root.add_item(constNames.romkeys);
                 break;
 
             case "empty_glass_long":
@@ -953,20 +953,20 @@ public class Inventory_bh : MonoBehaviour
 
                 case constNames.clam_ink:
                 case constNames.quill_and_ink:
-                case constNames.item_evil_juice_bottle:
-                case constNames.item_whiskey:
+                case constNames.evil_juice_bottle:
+                case constNames.whiskey:
                 case constNames.empty_glass:
                 case constNames.empty_glass_long:
-                case constNames.item_glas_fernet:
-                case constNames.item_glas_of_beer:
-                case constNames.item_pills_glass:
-                case constNames.item_sewer_water_glass:
-                case constNames.item_water_glass:
-                case constNames.item_glue_solvent:
-                case constNames.item_flash_of_diet_soda:
-                case constNames.item_rum:
-                case constNames.item_cafe_muerte:
-                case constNames.item_worm_sufle:
+                case constNames.glas_fernet:
+                case constNames.glas_of_beer:
+                case constNames.pills_glass:
+                case constNames.sewer_water_glass:
+                case constNames.water_glass:
+                case constNames.glue_solvent:
+                case constNames.flash_of_diet_soda:
+                case constNames.rum:
+                case constNames.cafe_muerte:
+                case constNames.worm_sufle:
 
                     music_manager.play_sound(root.Obj_repo.sfx_bottle);
                     break;
@@ -976,36 +976,36 @@ public class Inventory_bh : MonoBehaviour
                     music_manager.play_sound(root.Obj_repo.sfx_toy);
                     break;
 
-                case constNames.item_few_gold_coins:
+                case constNames.few_gold_coins:
                 case constNames.under_gold_coins:
-                case constNames.item_lot_of_money:
+                case constNames.lot_of_money:
                     music_manager.play_sound(root.Obj_repo.sfx_coin);
                     break;
 
-                case constNames.item_radio:
+                case constNames.radio:
                 case constNames.potasium_deton:
                 case constNames.potasium_deton_juice:
                 case constNames.potasium_deton_ruber:
                 case constNames.potasium_deton_ruber_juice:
                 case constNames.cidtrap_cable_and_hook:
-                case constNames.item_cidtrap_cable:
-                case constNames.item_gears:
-                case constNames.item_oiled_chain:
-                case constNames.item_rusty_chain:
+                case constNames.cidtrap_cable:
+                case constNames.gears:
+                case constNames.oiled_chain:
+                case constNames.rusty_chain:
                     music_manager.play_sound(root.Obj_repo.sfx_chain);
                     break;
-                case constNames.item_hammer:
+                case constNames.hammer:
                 case constNames.hammer_and_nails:
                 case constNames.metal_horse:
-                case constNames.item_nails:
+                case constNames.nails:
                 case constNames.iron_rod:
                 case constNames.screwdriver_bit:
-                case constNames.item_multy_screwdriver_empty:
-                case constNames.item_screwdriver:
-                case constNames.item_gold_medal:
-                case constNames.item_romkeys:
-                case constNames.item_bath_key:
-                case constNames.item_basement_key:
+                case constNames.multy_screwdriver_empty:
+                case constNames.screwdriver:
+                case constNames.gold_medal:
+                case constNames.romkeys:
+                case constNames.bath_key:
+                case constNames.basement_key:
                     music_manager.play_sound(root.Obj_repo.sfx_key);
                     break;
 
@@ -1014,9 +1014,9 @@ public class Inventory_bh : MonoBehaviour
                     music_manager.play_sound(root.Obj_repo.sfx_grab_diamond);
                     break;
 
-                case constNames.item_ectoplasm:
+                case constNames.ectoplasm:
                 case constNames.gost_ecto:
-                case constNames.item_worst_seahorse:
+                case constNames.worst_seahorse:
                 case constNames.dead_fish:
                     music_manager.play_sound(root.Obj_repo.sfx_fart);
                     break;

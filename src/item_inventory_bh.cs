@@ -89,7 +89,7 @@ public class item_inventory_bh : MonoBehaviour
     {
         get
         {
-            return root.get_localized_text(Name + constNames.item_desc_sufix);
+            return root.get_localized_text(Name + constNames.DESCRIPTION);
         }
     }
 
@@ -101,7 +101,7 @@ public class item_inventory_bh : MonoBehaviour
     {
         get
         {
-            return Name + constNames.item_desc_sufix;
+            return Name + constNames.DESCRIPTION;
         }
     }
 

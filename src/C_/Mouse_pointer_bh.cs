@@ -55,7 +55,7 @@ public class Mouse_pointer_bh : MonoBehaviour {
 		}
 	}
 
-	public void display_selected_item (Sprite _sp, float _rot = 0,bool _invert_x = false, bool _invert_y = false) {
+	public void display_selected_item (Sprite _sp = null, float _rot = 0,bool _invert_x = false, bool _invert_y = false) {
 		if (mobile) {
 			return;
 		}

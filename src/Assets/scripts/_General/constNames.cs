@@ -470,4 +470,12 @@ public static class constNames
     public static string[] cat_texts=new string[]{"Meawww!", "MEAWWWW!", "MEEAWWW!", "MeeeaWW!"};
     public const int cat_voice_max=2;
 
+    //COMBINATION SOUNDS (item_combination_manager.play_comb_sound)
+    public const string chain = "chain";
+    public const string key = "key";
+    public const string bottle = "bottle";
+    public const string toy = "toy";
+    public const string fart = "fart";
+    public const string FX_efervecente = "FX_efervecente";
+
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class fridge_animation_bh : MonoBehaviour 
 {
-    public Interactable_fridge _script;
+    public Int_fridge _script;
 
     public void fridge_talk()
     {

@@ -784,7 +784,7 @@ public class root : MonoBehaviour
         return true;
     }
 
-    public static void create_player_monologe(string[] _lines, string _aux_line)
+    public static void create_player_monologe(string[] _lines, string _aux_line = null)
     {
         if(_lines != null && _lines.Length > 0)
         {

@@ -58,7 +58,7 @@ public static class saveload_bh
         ScreenCapture.CaptureScreenshot(snapshot_name + _n.ToString());
     }
 
-    public static Sprite get_snapshot(int _n, Rect _rect)
+    public static Sprite get_snapshot(int _n, Rect _rect = default(Rect))
     {
         string name = Application.persistentDataPath + snapshot_name + _n.ToString();
         if (File.Exists(name))

@@ -1,0 +1,4 @@
+// marks a character driven by an animator
+public interface Ianimable
+{
+}
