@@ -348,6 +348,37 @@ public static class Scenes
         return t.gameObject.AddComponent<floating_text>();
     }
 
+    // a hotspot: the object's script on a sprite with its collider, its walk, look and depth points and
+    // its hotspot marker
+    public static T hotspot<T>(string name, Vector3 position, Vector2 size) where T : Interactable_object
+    {
+        GameObject go = obj(name, null, position);
+        go.AddComponent<SpriteRenderer>().sprite = sprite(name, (int)(size.x * 100), (int)(size.y * 100));
+        go.AddComponent<BoxCollider2D>().size = size;
+        GameObject marker = obj("hotspot", go.transform, Vector3.zero);
+        marker.AddComponent<SpriteRenderer>().sprite = sprite("hotspot_normal", 64, 64);
+        T script = go.AddComponent<T>();
+        script.hotspot_indicator = marker;
+        script.walk_pointer = obj("walk_pointer", go.transform, new Vector3(0, -size.y / 2 - 0.5f, 0));
+        script.center_pointer = obj("center_pointer", go.transform, Vector3.zero);
+        script.depth_pointer = obj("depth_pointer", go.transform, new Vector3(0, -size.y / 2, 0));
+        script.display_name = name;
+        script.look_dialog = new string[0];
+        script.cant_use_dialog = new string[0];
+        script.cant_talk_dialog = new string[0];
+        script.end_use_dialog = new string[0];
+        script.end_use_item_dialog = new string[0];
+        return script;
+    }
+
+    // a spawn point, as the doors name them (tag Respawn); its rotation is the direction the player faces
+    public static GameObject spawn(string name, Vector3 position)
+    {
+        GameObject go = obj(name, null, position);
+        go.tag = "Respawn";
+        return go;
+    }
+
     // ---- pieces ----
     public static Camera camera(Vector3 position)
     {
