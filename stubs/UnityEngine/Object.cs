@@ -59,7 +59,7 @@ namespace UnityEngine
             {
                 if (!go.activeInHierarchy) continue;
                 if (go is T) found.Add(go as T);
-                foreach (Component c in go.components) if (c is T && !(c is Behaviour && !((Behaviour)(object)c).enabled)) found.Add(c as T);
+                foreach (Component c in go.components) if (c is T) found.Add(c as T);
             }
             return found.ToArray();
         }
