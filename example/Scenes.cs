@@ -23,6 +23,8 @@ public static class Scenes
         Host.Reset();
         reset_statics();
         Host.SetPersistentDataPath(data_path);
+        // resolution_manager's launch values are read from the screen, which starts as the player left it
+        typeof(resolution_manager).TypeInitializer.Invoke(null, null);
         UnityEngine.Random.InitState(1);
         foreach (string m in music) Host.RegisterResource(m, clip(m, 120f));
 

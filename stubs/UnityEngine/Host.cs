@@ -112,7 +112,7 @@ namespace UnityEngine
 
         // ---- host: assets and files ----
         public static void RegisterResource(string path, Object asset) { resources[path] = asset; }
-        public static void SetPersistentDataPath(string path) { Application.data_path = path; PlayerPrefs.loaded = null; }
+        public static void SetPersistentDataPath(string path) { Application.data_path = path; PlayerPrefs.loaded = null; Screen.restored = false; }
 
         // The end of a run, as when the game quits: PlayerPrefs are written, every object goes, and the engine's
         // state is as at a new start (PlayerPrefs are read again from their file when next asked).

@@ -23,14 +23,31 @@ namespace UnityEngine
             new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
         static int w = 1920, h = 1080;
         static bool full = true;
-        public static int width { get { return w; } }
-        public static int height { get { return h; } }
-        public static bool fullScreen { get { return full; } set { full = value; } }
+        public static int width { get { restore(); return w; } }
+        public static int height { get { restore(); return h; } }
+        public static bool fullScreen { get { restore(); return full; } set { SetResolution(width, height, value); } }
         public static int sleepTimeout = SleepTimeout.SystemSetting;
         public static Resolution[] resolutions { get { return (Resolution[])modes.Clone(); } }
-        public static Resolution currentResolution { get { return new Resolution { width = w, height = h, refreshRate = 60 }; } }
-        public static void SetResolution(int width, int height, bool fullscreen) { w = width; h = height; full = fullscreen; }
-        internal static void reset() { w = 1920; h = 1080; full = true; sleepTimeout = SleepTimeout.SystemSetting; }
+        public static Resolution currentResolution { get { restore(); return new Resolution { width = w, height = h, refreshRate = 60 }; } }
+        public static void SetResolution(int width, int height, bool fullscreen)
+        {
+            restore();
+            w = width; h = height; full = fullscreen;
+            PlayerPrefs.SetInt("Screenmanager Resolution Width", w);
+            PlayerPrefs.SetInt("Screenmanager Resolution Height", h);
+            PlayerPrefs.SetInt("Screenmanager Fullscreen mode", (int)(full ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed));
+        }
+        internal static void reset() { w = 1920; h = 1080; full = true; sleepTimeout = SleepTimeout.SystemSetting; restored = false; }
+        // The player keeps the last resolution and screen mode in PlayerPrefs and starts with them
+        internal static bool restored;
+        static void restore()
+        {
+            if (restored) return;
+            restored = true;
+            w = PlayerPrefs.GetInt("Screenmanager Resolution Width", w);
+            h = PlayerPrefs.GetInt("Screenmanager Resolution Height", h);
+            full = PlayerPrefs.GetInt("Screenmanager Fullscreen mode", (int)FullScreenMode.FullScreenWindow) != (int)FullScreenMode.Windowed;
+        }
     }
 
     public static class QualitySettings { public static int vSyncCount = 1; }
