@@ -24,7 +24,9 @@ public static class Scenes
         reset_statics();
         Host.SetPersistentDataPath(data_path);
         // resolution_manager's launch values are read from the screen, which starts as the player left it
-        typeof(resolution_manager).TypeInitializer.Invoke(null, null);
+        resolution_manager.fullscreen = Screen.fullScreen;
+        resolution_manager.screen_width = Screen.width;
+        resolution_manager.screen_height = Screen.height;
         UnityEngine.Random.InitState(1);
         foreach (string m in music) Host.RegisterResource(m, clip(m, 120f));
 

@@ -134,9 +134,9 @@ public class SettingsTests
 
     static string data;
 
-    static Options Start_in_options()
+    static Options Start_in_options(string folder = null)
     {
-        data = Game.Start();
+        data = Game.Start(folder);
         Game.To_first_room();
         Localization_dictionary.localizedText["test_lang_label"] = new LocalizedString("cid", new[] { "One", "Uno", "", "", "", "" });
         return Open_options();
@@ -224,6 +224,84 @@ public class SettingsTests
         Assert.Equal(new[] { 5f / 6, 1f, 0.5f, 0.8f }, new[] { music.volume, o.fx_source.volume, o.voice_source.volume, o.ambience_source.volume }, new Near());
         Assert.False(o.mute_music.indicator.activeSelf || o.mute_fx.indicator.activeSelf || o.mute_voice.indicator.activeSelf || o.mute_ambience.indicator.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("mute_fx", -1));
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void vsync_resolution_with_apply_and_fullscreen_buttons_set_the_screen()
+    {
+        Options o = Start_in_options();
+        Assert.True(o.vsync.indicator.activeSelf);
+        click(o.vsync);
+        Assert.Equal(0, QualitySettings.vSyncCount);
+        Assert.False(o.vsync.indicator.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("vsync", -1));
+        click(o.vsync);
+        Assert.Equal(1, QualitySettings.vSyncCount);
+        Assert.True(o.vsync.indicator.activeSelf);
+
+        Assert.Equal("1920 x 1080 @ 60Hz", o.resolution_text.text);
+        click(o.resolution);  // past the last: the first
+        Assert.Equal("1280 x 720 @ 60Hz", o.resolution_text.text);
+        Assert.Equal(1920, Screen.width);  // not before it is applied
+        Assert.True(o.apply.gameObject.activeSelf);
+        click(o.apply);
+        Assert.Equal(new[] { 1280, 720 }, new[] { Screen.width, Screen.height });
+        Assert.False(o.apply.gameObject.activeSelf);
+        click(o.resolution); click(o.apply);
+        Assert.Equal(new[] { 1600, 900 }, new[] { Screen.width, Screen.height });
+
+        Assert.False(o.fullscreen.indicator.activeSelf);
+        click(o.fullscreen);
+        Assert.False(Screen.fullScreen);
+        Assert.True(o.fullscreen.indicator.activeSelf);
+        Assert.Equal(1600, Screen.width);
+        click(o.fullscreen);
+        Assert.True(Screen.fullScreen);
+        Assert.False(o.fullscreen.indicator.activeSelf);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void the_choices_are_back_at_the_next_start()
+    {
+        Options o = Start_in_options();
+        click(o.text_lang); click(o.voice_lang); click(o.subtitles);
+        drag(o.music, -7f); drag(o.ambience, 6.4f); click(o.mute_fx);
+        click(o.vsync); click(o.resolution); click(o.apply); click(o.fullscreen);
+        Assert.Empty(Host.errors);
+        Host.Quit();
+
+        o = Start_in_options(data);
+        Assert.Equal(new[] { 1, 1 }, new[] { root.language_selected, root.voice_selected });
+        Assert.Equal("Uno", o.label.text);
+        Assert.Same(o.flags[1], o.voice_flag.GetComponent<SpriteRenderer>().sprite);
+        Assert.False(root.subtitles_on || o.subtitles.indicator.activeSelf);
+        Assert.Equal(1f / 3, music_manager.Instance.GetComponent<AudioSource>().volume, 2);
+        Assert.Equal(1f / 3, o.music.bar.localScale.x, 2);
+        Assert.Equal(0.8f, o.ambience_source.volume, 2);
+        Assert.Equal(0f, o.fx_source.volume);
+        Assert.True(o.mute_fx.indicator.activeSelf);
+        Assert.False(o.mute_music.indicator.activeSelf);
+        Assert.Equal(0, QualitySettings.vSyncCount);
+        Assert.False(o.vsync.indicator.activeSelf);
+        Assert.Equal(new[] { 1280, 720 }, new[] { Screen.width, Screen.height });
+        Assert.False(Screen.fullScreen);
+        Assert.Equal("1280 x 720 @ 60Hz", o.resolution_text.text);
+        Assert.True(o.fullscreen.indicator.activeSelf);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void save_player_prefs_keeps_the_choices_without_a_clean_quit()
+    {
+        Options o = Start_in_options();
+        click(o.text_lang); click(o.subtitles);
+        click(o.save);
+        Game.Start(data);  // the game stopped without quitting: PlayerPrefs as last saved
+        Host.Frame();
+        Assert.Equal(1, root.language_selected);
+        Assert.False(root.subtitles_on);
         Assert.Empty(Host.errors);
     }
 
