@@ -23,6 +23,10 @@ public static class Scenes
         Host.Reset();
         reset_statics();
         Host.SetPersistentDataPath(data_path);
+        // resolution_manager's launch values are read from the screen, which starts as the player left it
+        resolution_manager.fullscreen = Screen.fullScreen;
+        resolution_manager.screen_width = Screen.width;
+        resolution_manager.screen_height = Screen.height;
         UnityEngine.Random.InitState(1);
         foreach (string m in music) Host.RegisterResource(m, clip(m, 120f));
 
