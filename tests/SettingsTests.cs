@@ -74,7 +74,7 @@ public class SettingsTests
             o.label = Scenes.text("label", null, new Vector3(-6, 3, 0));
             o.label.gameObject.AddComponent<localize_text>().localization_id = "test_lang_label";
             o.english_label = Scenes.text("english_label", null, new Vector3(-4, 3, 0));
-            o.english_label.gameObject.AddComponent<localize_text>().localization_id = "subtitles";
+            o.english_label.gameObject.AddComponent<localize_text>().localization_id = "lookat";
             o.subtitles = button<btn_subtitles_on_off>("btn_subtitles", -2, 2);
             o.subtitles.indicator = indicator(o.subtitles);
             o.save = button<save_player_prefs>("btn_save_prefs", 0, 2);
@@ -151,7 +151,7 @@ public class SettingsTests
         click(o.text_lang);
         Assert.Equal(1, root.language_selected);
         Assert.Equal("Uno", o.label.text);
-        Assert.Equal("Subtitles", o.english_label.text);  // an empty text falls back to English
+        Assert.Equal("Look at", o.english_label.text);  // an empty text falls back to English
         Host.Frame();
         Assert.Same(o.flags[1], o.text_flag.GetComponent<SpriteRenderer>().sprite);
         Assert.Equal(1, PlayerPrefs.GetInt("text_language"));

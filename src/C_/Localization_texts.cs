@@ -24,25 +24,6 @@ public static partial class Localization_dictionary {
         add("cid", "generic_no1", "That won't work.");
         add("cid", "generic_no2", "I don't think so.");
         add("cid", "generic_no3", "Nope.");
-        // menus and options
-        add("cid", "new_game", "New game");
-        add("cid", "continue", "Continue");
-        add("cid", "load_game", "Load game");
-        add("cid", "save_game", "Save game");
-        add("cid", "options", "Options");
-        add("cid", "exit", "Exit");
-        add("cid", "back", "Back");
-        add("cid", "text_language", "Text");
-        add("cid", "voice_language", "Voices");
-        add("cid", "subtitles", "Subtitles");
-        add("cid", "music", "Music");
-        add("cid", "sound_fx", "Sound effects");
-        add("cid", "voices", "Voices");
-        add("cid", "ambience", "Ambience");
-        add("cid", "vsync", "V-Sync");
-        add("cid", "fullscreen", "Fullscreen");
-        add("cid", "resolution", "Resolution");
-        add("cid", "apply", "Apply");
         // destinations (doors show them: Interactable_object.Display_name)
         add("cid", "map_town", "Town map");
         add("cid", "cid_bedroom", "Cid's bedroom");
