@@ -517,10 +517,12 @@ public class root : MonoBehaviour
 
     public static void Save_achievements()
     {
+        saveload_bh.Save_achievements();
     }
 
     public static void Load_achievements()
     {
+        saveload_bh.Load_achievements();
     }
 
     public static string get_scene_name()
