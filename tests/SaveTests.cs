@@ -207,6 +207,32 @@ public class SaveTests
     }
 
     [Fact]
+    public void spoken_lines_count_towards_MedicMedic_which_unlocks_once_both_are_heard()
+    {
+        Game.Start();
+        Game.To_first_room();
+        Interactable_object walrus = null, foxy = null;
+        Game.Go_to_room("medic_room", r =>
+        {
+            walrus = Scenes.hotspot<Interactable_object>("walrus", new Vector3(-5, 1, 0), new Vector2(2, 2));
+            walrus.look_dialog = new[] { "walrus_alt_item_cafe_2" };
+            foxy = Scenes.hotspot<Interactable_object>("foxy", new Vector3(5, 1, 0), new Vector2(2, 2));
+            foxy.look_dialog = new[] { "foxy_pot_ready_9" };
+        });
+        Localization_dictionary.localizedText["walrus_alt_item_cafe_2"] = new LocalizedString("cid", new[] { "Drink this.", "", "", "", "", "" });
+        Localization_dictionary.localizedText["foxy_pot_ready_9"] = new LocalizedString("cid", new[] { "It's ready.", "", "", "", "", "" });
+        Game.Verb(walrus, "look");
+        Assert.Equal(new[] { "Drink this." }, Game.Lines());
+        Assert.True(root.IsVariable("MedicMedic01"));
+        Assert.False(SocialManager.Instance.IsAchievement("MedicMedic"));
+        Game.Verb(foxy, "look");
+        Assert.Equal(new[] { "It's ready." }, Game.Lines());
+        Assert.True(SocialManager.Instance.IsAchievement("MedicMedic"));
+        Assert.Contains("MedicMedic", root.achiev_listener.game_api.achievements);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void an_achievement_is_unlocked_once()
     {
         Game.Start();
