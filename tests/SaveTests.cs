@@ -151,6 +151,7 @@ public class SaveTests
         saveload_bh.Load();
         Assert.NotSame(slots, saveload_bh.savedGames);
         Assert.Equal(2, root.get_item("hammer").quantity);
+        Assert.Empty(Host.errors);
     }
 
     static void write(string path, object content)
