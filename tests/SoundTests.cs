@@ -1,0 +1,64 @@
+// Sound: the music each scene picks, effects and ambience, the voices of the spoken lines, the voice-check screen.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SoundTests
+{
+    static AudioSource music { get { return music_manager.Instance.GetComponent<AudioSource>(); } }
+
+    static AudioSource[] sources(string tag)
+    {
+        return GameObject.FindGameObjectsWithTag(tag).Select(g => g.GetComponent<AudioSource>()).ToArray();
+    }
+
+    [Fact]
+    public void each_scene_plays_the_music_it_picks_and_keeps_a_clip_shared_across_scenes()
+    {
+        Game.Start();
+        Assert.True(Host.RunUntil(() => Game.Scene == "splash_copyright", 10));
+        Host.Frame();
+        Assert.Null(music.clip);
+        Assert.True(Host.RunUntil(() => Game.Scene == "main_menu", 10));
+        Assert.Equal("music_main_menu", music.clip.name); // the menu's own start, not select_music
+
+        Game.To_first_room();
+        Assert.Equal("music_main", music.clip.name);
+        Assert.True(music.loop && music.isPlaying);
+        Assert.Equal(0.35f, music.volume);
+
+        Game.Go_to_room("library");
+        Assert.Equal("music_cript", music.clip.name);
+        float started = Time.time - music.time;
+        Game.Go_to_room("graveyard");
+        Assert.Equal("music_cript", music.clip.name);
+        Assert.Equal(started, Time.time - music.time, 2); // the same clip goes on, not started again
+
+        Game.Go_to_room("part1_title");
+        Assert.Equal("music_title", music.clip.name);
+        Assert.False(music.loop);
+
+        // a scene that keeps its own music: select_music holds off and the room's change_music plays it
+        root.prevent_music_change = true;
+        AudioClip theme = Scenes.clip("theme", 60);
+        Game.Go_to_room("beach", r => Scenes.obj("music", null, Vector3.zero).AddComponent<change_music>().new_music = theme);
+        Assert.Same(theme, music.clip);
+        Assert.True(music.loop);
+        root.prevent_music_change = false;
+
+        // a cutscene switches to its theme at its step
+        root.add_event("act2");
+        Game.Go_to_room("castle_door", r =>
+        {
+            cutscene_vigo_door cut = Scenes.obj("cutscene", null, Vector3.zero).AddComponent<cutscene_vigo_door>();
+            cut.EVENT_NAME = "vigo_door";
+            cut.movie_actors_enabler = new GameObject[0];
+            cut.step1 = Scenes.obj("step1", null, new Vector3(2, -2, 0));
+            cut.vigo_anim = Scenes.obj("vigo", null, Vector3.zero).AddComponent<Animator>();
+        });
+        Assert.Equal("music_main_act2", music.clip.name);
+        Assert.True(Host.RunUntil(() => music.clip.name == "music_basement", 20));
+        Assert.Empty(Host.errors);
+    }
+}
