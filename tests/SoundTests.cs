@@ -61,4 +61,54 @@ public class SoundTests
         Assert.True(Host.RunUntil(() => music.clip.name == "music_basement", 20));
         Assert.Empty(Host.errors);
     }
+
+    static set_ambience_sound ambience(string name, bool fx = false, bool music = false, bool voice = false)
+    {
+        GameObject go = Scenes.obj(name, null, Vector3.zero);
+        AudioSource source = go.AddComponent<AudioSource>();
+        source.clip = Scenes.clip(name, 10);
+        source.loop = true;
+        set_ambience_sound a = go.AddComponent<set_ambience_sound>();
+        a.FX = fx; a.music = music; a.voice = voice;
+        return a;
+    }
+
+    [Fact]
+    public void effects_play_on_a_passing_source_and_ambience_sources_take_their_kind_and_volume()
+    {
+        Game.Start();
+        Game.To_first_room();
+        music_manager.set_fx_volume(0.8f);
+        set_ambience_sound wind = null, drip = null, song = null, whisper = null;
+        AudioClip door = Scenes.clip("door", 0.5f);
+        Game.Go_to_room("test_room", r =>
+        {
+            wind = ambience("wind");
+            drip = ambience("drip", fx: true);
+            song = ambience("song", music: true);
+            whisper = ambience("whisper", voice: true);
+            Scenes.obj("door", null, Vector3.zero).AddComponent<play_sound_on_start>().audio_clip = door;
+        });
+
+        Assert.Equal(new[] { "ambience_sound", "fx_sound", "Untagged", "voice_sound" }, new[] { wind.tag, drip.tag, song.tag, whisper.tag });
+        Assert.Equal(new[] { 0.5f, 0.8f, 0.35f, 0.5f }, new[] { wind, drip, song, whisper }.Select(a => a.sound_source.volume));
+        Assert.True(wind.sound_source.isPlaying);
+
+        // the door's sound went on a source of its own, tagged as an effect, gone after the clip
+        AudioSource played = sources("fx_sound").Single(a => a.clip == door);
+        Assert.Equal("TempAudio", played.name);
+        Assert.Equal(0.8f, played.volume);
+        Host.Run(0.6f);
+        Assert.True(played == null);
+        Assert.Single(sources("fx_sound"));
+
+        // the volumes set later reach the sources of their kind only
+        music_manager.set_ambience_volume(0.2f);
+        music_manager.set_mute_fx(true);
+        Assert.Equal(new[] { 0.2f, 0f, 0.35f, 0.5f }, new[] { wind, drip, song, whisper }.Select(a => a.sound_source.volume));
+        Host.RegisterResource("sounds/bell", Scenes.clip("bell", 1));
+        music_manager.play_sound("sounds/bell");
+        Assert.Equal(0f, sources("fx_sound").Single(a => a.clip.name == "bell").volume);
+        Assert.Empty(Host.errors);
+    }
 }
