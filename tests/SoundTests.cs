@@ -111,4 +111,66 @@ public class SoundTests
         Assert.Equal(0f, sources("fx_sound").Single(a => a.clip.name == "bell").volume);
         Assert.Empty(Host.errors);
     }
+
+    static Interactable_object look_room(string name)
+    {
+        Interactable_object chest = null;
+        Game.Go_to_room(name, r =>
+        {
+            chest = Scenes.hotspot<Interactable_object>("chest", new Vector3(3, 1, 0), new Vector2(2, 2));
+            chest.look_dialog = new[] { "vo_1", "vo_2" };
+        });
+        return chest;
+    }
+
+    static AudioSource voice { get { return sources("voice_sound").SingleOrDefault(a => a != null); } }
+
+    // looks at the chest; the time from the first line being said to the second, and the first line's voice
+    static float first_line(Interactable_object chest, out AudioSource played)
+    {
+        Game.Verb(chest, "look");
+        Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "First line."));
+        played = voice;
+        float said = Time.time;
+        Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "Second line."));
+        return Time.time - said;
+    }
+
+    [Fact]
+    public void each_line_says_its_voice_from_the_chosen_folder_for_the_clip_length()
+    {
+        Game.Start();
+        AudioClip en = Scenes.clip("vo_1", 2f), ru = Scenes.clip("vo_1", 3f), cat = Scenes.clip("cat", 1f);
+        Host.RegisterResource("voice/vo_1", en);
+        Host.RegisterResource("russian/vo_1", ru);
+        Host.RegisterResource("cat_voice/cat_0", cat);
+        Host.RegisterResource("cat_voice/cat_1", cat);
+        Game.To_first_room();
+        Localization_dictionary.localizedText["vo_1"] = new LocalizedString("cid", new[] { "first line.", "", "", "", "", "" });
+        Localization_dictionary.localizedText["vo_2"] = new LocalizedString("cid", new[] { "second line.", "", "", "", "", "" });
+        music_manager.set_voice_volume(0.7f);
+
+        AudioSource played;
+        Interactable_object chest = look_room("test_room");
+        Assert.InRange(first_line(chest, out played), 2f, 2.2f);
+        Assert.Same(en, played.clip);
+        Assert.Equal(0.7f, played.volume);
+        float said = Time.time;
+        Assert.True(Host.RunUntil(() => !root.Input_blocked));
+        Assert.InRange(Time.time - said, 5f, 5.2f); // no clip: the line's own time
+
+        // another voice folder: the buffer was cleaned with the scene, the line takes the new clip and its length
+        root.change_voice_language(1);
+        chest = look_room("test_room_2");
+        Assert.InRange(first_line(chest, out played), 3f, 3.2f);
+        Assert.Same(ru, played.clip);
+        Assert.True(Host.RunUntil(() => !root.Input_blocked));
+
+        // cat mode: a meow shown and heard instead, for the meow's length
+        root.cat_mode = true;
+        Assert.InRange(first_line(chest, out played), 1f, 1.2f);
+        Assert.Same(cat, played.clip);
+        Assert.Contains(root.text_manager.txt_player.GetComponent<Text>().text, constNames.cat_texts);
+        Assert.Empty(Host.errors);
+    }
 }
