@@ -173,4 +173,66 @@ public class SoundTests
         Assert.Contains(root.text_manager.txt_player.GetComponent<Text>().text, constNames.cat_texts);
         Assert.Empty(Host.errors);
     }
+
+    static void line(string id, string actor, string text)
+    {
+        Localization_dictionary.localizedText[id] = new LocalizedString(actor, new[] { text, "", "", "", "", "" });
+    }
+
+    [Fact]
+    public void the_voice_check_screen_browses_the_lines_plays_their_voice_and_lists_the_missing_ones()
+    {
+        Game.Start();
+        Game.To_first_room();
+        line("vc_1", "cid", "hello."); line("vc_2", "bob", "hi."); line("vc_3", "cid", "bye."); line("vc_4", "bob", "later.");
+        AudioClip hi = Scenes.clip("vc_2", 1f);
+        Host.RegisterResource("voice/vc_1", Scenes.clip("vc_1", 1f));
+        Host.RegisterResource("voice/vc_2", hi);
+
+        // the screen's scene: its texts, the search and actor fields and the manager the buttons call
+        voice_check_manager check = null;
+        Scenes.builders["dialog_check"] = () =>
+        {
+            Scenes.camera(new Vector3(0, 0, -10));
+            GameObject ui = Scenes.obj("canvas", null, Vector3.zero);
+            ui.AddComponent<Canvas>();
+            check = ui.AddComponent<voice_check_manager>();
+            check.txt_loc_string = Scenes.text("txt_loc_string", ui.transform, Vector3.zero);
+            check.txt_missing = Scenes.text("txt_missing", ui.transform, Vector3.zero);
+            check.txt_nr_missing = Scenes.text("txt_nr_missing", ui.transform, Vector3.zero);
+            check.txt_result_missing_list = Scenes.text("txt_result_missing_list", ui.transform, Vector3.zero);
+            check.txt_search = Scenes.obj("txt_search", ui.transform, Vector3.zero).AddComponent<InputField>();
+            check.txt_filter = Scenes.obj("txt_filter", ui.transform, Vector3.zero).AddComponent<InputField>();
+        };
+        root.change_scene("dialog_check", true, false);
+        Assert.True(Host.RunUntil(() => Game.Scene == "dialog_check" && check != null && check.txt_loc_string.text != ""));
+        string first = Localization_dictionary.localizedText.Keys.First();
+        Assert.Equal("(" + first + ")cid: " + root.get_localized_text(first), check.txt_loc_string.text);
+        Assert.Equal("music_main", music.clip.name); // no music of its own
+
+        check.txt_search.text = "vc_1";
+        check.search_voice();
+        Assert.Equal("(vc_1)cid: Hello.", check.txt_loc_string.text);
+        check.next_entry();
+        Assert.Equal("(vc_2)bob: Hi.", check.txt_loc_string.text);
+        check.prev_entry();
+        Assert.Equal("vc_1", check.id_selected);
+
+        // by actor: the next of bob's lines, skipping the others
+        check.txt_filter.text = "bob";
+        check.next_entry();
+        check.next_entry();
+        Assert.Equal("(vc_4)bob: Later.", check.txt_loc_string.text);
+        check.prev_entry();
+        Assert.Equal("vc_2", check.id_selected);
+        check.load_ogg();
+        Assert.Same(hi, voice.clip);
+        Assert.True(voice.isPlaying);
+
+        check.txt_result_missing_list.text = "old";
+        check.check_missing_ogg();
+        Assert.Equal("1", check.txt_nr_missing.text);
+        Assert.Equal("vc_4#bob#Later.\n", check.txt_result_missing_list.text);
+        Assert.Empty(Host.errors);
+    }
 }

@@ -201,5 +201,6 @@ public class voice_check_manager : MonoBehaviour {
 		foreach (string item in list_missing) {
 			temporal_list = temporal_list + item + splitter + root.get_localized_text_actor (item) + splitter + root.get_localized_text(item) + liner;
 		}
+		txt_result_missing_list.text = temporal_list;
 	}
 }
