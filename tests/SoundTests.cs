@@ -146,8 +146,7 @@ public class SoundTests
         Host.RegisterResource("cat_voice/cat_0", cat);
         Host.RegisterResource("cat_voice/cat_1", cat);
         Game.To_first_room();
-        Localization_dictionary.localizedText["vo_1"] = new LocalizedString("cid", new[] { "first line.", "", "", "", "", "" });
-        Localization_dictionary.localizedText["vo_2"] = new LocalizedString("cid", new[] { "second line.", "", "", "", "", "" });
+        line("vo_1", "cid", "first line."); line("vo_2", "cid", "second line.");
         music_manager.set_voice_volume(0.7f);
 
         AudioSource played;
@@ -171,6 +170,23 @@ public class SoundTests
         Assert.InRange(first_line(chest, out played), 1f, 1.2f);
         Assert.Same(cat, played.clip);
         Assert.Contains(root.text_manager.txt_player.GetComponent<Text>().text, constNames.cat_texts);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_tap_while_a_voiced_line_is_said_cuts_its_voice_and_goes_on_to_the_next_line()
+    {
+        Game.Start();
+        Game.To_first_room();
+        line("vo_1", "cid", "first line."); line("vo_2", "cid", "second line.");
+        Host.RegisterResource("voice/vo_1", Scenes.clip("vo_1", 4f));
+        Interactable_object chest = look_room("test_room");
+        Game.Verb(chest, "look");
+        Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "First line." && voice != null));
+        GameObject source = voice.gameObject;
+        Game.Tap(new Vector3(-6, -3, 0));
+        Assert.Null(source.GetComponent<AudioSource>());
+        Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "Second line.", 0.2f));
         Assert.Empty(Host.errors);
     }
 
