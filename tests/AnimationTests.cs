@@ -27,6 +27,9 @@ public class AnimationTests
     }
 
     static Animator body(Component c) { return c.gameObject.AddComponent<Animator>(); }
+    static void near(Vector3 want, Vector3 got, float d) { Assert.True(Vector3.Distance(want, got) <= d, want + " != " + got); }
+    static T make<T>() where T : StateMachineBehaviour, new() { return ScriptableObject.CreateInstance<T>(); }
+    static void reset(Animator a, params string[] triggers) { foreach (string t in triggers) a.ResetTrigger(t); }
 
     static AudioSource playing(string tag, string clip)
     {
@@ -39,27 +42,26 @@ public class AnimationTests
         room();
         Animator anim = on<Animator>("npc", Vector3.zero);
 
-        animator_random_trigger emote = ScriptableObject.CreateInstance<animator_random_trigger>();
-        emote.triggers = new[] { "emote_a", "emote_b" };
+        var emote = make<animator_random_trigger>(); emote.triggers = new[] { "emote_a", "emote_b" };
         emote.OnStateEnter(anim, info, 0);
         Assert.False(anim.GetBool("emote_a") || anim.GetBool("emote_b"));
         string[] picked = Enumerable.Range(0, 20).Select(i =>
         {
-            anim.ResetTrigger("emote_a"); anim.ResetTrigger("emote_b");
+            reset(anim, "emote_a", "emote_b");
             emote.OnStateEnter(anim, info, 0);
             emote.OnStateExit(anim, info, 0);
             Assert.True(anim.GetBool("emote_a") ^ anim.GetBool("emote_b"));
             return anim.GetBool("emote_a") ? "emote_a" : "emote_b";
         }).Distinct().ToArray();
         Assert.Equal(2, picked.Length);
-        anim.ResetTrigger("emote_a"); anim.ResetTrigger("emote_b");
+        reset(anim, "emote_a", "emote_b");
         emote.OnStateExit(anim, info, 0);                       // once per entry
         emote.chance = 0;
         emote.OnStateEnter(anim, info, 0);
         emote.OnStateExit(anim, info, 0);
         Assert.False(anim.GetBool("emote_a") || anim.GetBool("emote_b"));
 
-        disable_animator_vars clear = ScriptableObject.CreateInstance<disable_animator_vars>();
+        var clear = make<disable_animator_vars>();
         clear.bool_list = new[] { "walking" }; clear.float_list = new[] { "speed" }; clear.int_list = new[] { "talk_indx" };
         foreach (bool on_enter in new[] { true, false })
         {
@@ -73,10 +75,8 @@ public class AnimationTests
             Assert.Equal(0, anim.GetInteger("talk_indx"));
         }
 
-        change_animator_layer_status show = ScriptableObject.CreateInstance<change_animator_layer_status>();
-        show.layers = new[] { 1, 2 }; show.new_weigth = 1f;
-        change_animator_layer_status hide = ScriptableObject.CreateInstance<change_animator_layer_status>();
-        hide.layers = new[] { 2 }; hide.new_weigth = 0f; hide.change_on_Enter = false;
+        var show = make<change_animator_layer_status>(); show.layers = new[] { 1, 2 }; show.new_weigth = 1f;
+        var hide = make<change_animator_layer_status>(); hide.layers = new[] { 2 }; hide.change_on_Enter = false;
         show.OnStateEnter(anim, info, 0);
         hide.OnStateEnter(anim, info, 0);
         Assert.Equal(new[] { 1f, 1f }, new[] { anim.GetLayerWeight(1), anim.GetLayerWeight(2) });
@@ -84,8 +84,7 @@ public class AnimationTests
         show.OnStateExit(anim, info, 0);
         Assert.Equal(new[] { 1f, 0f }, new[] { anim.GetLayerWeight(1), anim.GetLayerWeight(2) });
 
-        animation_script_random_frame frame = ScriptableObject.CreateInstance<animation_script_random_frame>();
-        frame.min = 0.25f; frame.max = 0.75f;
+        var frame = make<animation_script_random_frame>(); frame.min = 0.25f; frame.max = 0.75f;
         float[] offsets = Enumerable.Range(0, 5).Select(i => { frame.OnStateEnter(anim, info, 0); return anim.GetFloat("offset"); }).ToArray();
         Assert.All(offsets, o => Assert.InRange(o, 0.25f, 0.75f));
         Assert.True(offsets.Distinct().Count() > 1);
@@ -98,7 +97,7 @@ public class AnimationTests
 
         // cid wakes up: his voice plays where he is, for the clip's length
         Host.RegisterResource(music_manager.get_voice_path() + "cid_wakes_up", Scenes.clip("cid_wakes_up", 1f));
-        ScriptableObject.CreateInstance<wakesupsound_anim_bh>().OnStateEnter(root.player_script.body, info, 0);
+        make<wakesupsound_anim_bh>().OnStateEnter(root.player_script.body, info, 0);
         AudioSource voice = playing(music_manager.Tag_voice, "cid_wakes_up");
         Assert.True(voice.isPlaying);
         Assert.Equal(root.player_script.transform.position, voice.transform.position);
@@ -135,12 +134,10 @@ public class AnimationTests
         Assert.True(lid.activeSelf);
         prop.SendMessage("object_disappears");
         Assert.False(lid.activeSelf);
-        prop.SendMessage("set_burst");
-        prop.SendMessage("set_burst");
+        prop.SendMessage("set_burst"); prop.SendMessage("set_burst");
         Assert.Equal(24, prop.GetComponent<ParticleSystem>().particleCount);
 
-        speaker.SendMessage("play_sound", creak);
-        jukebox.SendMessage("play_sound");
+        speaker.SendMessage("play_sound", creak); jukebox.SendMessage("play_sound");
         AudioSource creaking = playing(music_manager.Tag_FX, "creak");
         Assert.Equal(new Vector3(-4, 1, 0), creaking.transform.position);
         Assert.Equal(music_manager.get_fx_volume(), creaking.volume);
@@ -178,8 +175,7 @@ public class AnimationTests
         Host.RegisterResource(music_manager.get_voice_path() + "sign_1", Scenes.clip("sign_1", 1f));
 
         // lines sign_1, sign_2, each for its voice's length (none for sign_2) and the timing after it
-        sign.SendMessage("set_max", 2);
-        sign.SendMessage("set_autotext", "sign_");
+        sign.SendMessage("set_max", 2); sign.SendMessage("set_autotext", "sign_");
         Assert.Equal("First", sign.text);
         Assert.True(playing(music_manager.Tag_voice, "sign_1").isPlaying);
         Host.Run(1.4f);
@@ -212,18 +208,15 @@ public class AnimationTests
         Animator betsy = null, bob = null, vm = null;
         Scenes.Room r = room(rm =>
         {
-            betsy = body(on<betsy_anim_script>("betsy", new Vector3(-4, 0, 0)));
-            betsy.GetComponent<betsy_anim_script>().body = betsy;
-            bob = body(on<bob_anim_script>("bob", new Vector3(0, 0, 0)));
-            bob.GetComponent<bob_anim_script>().anim = bob;
-            vm = body(on<vm_anim_script>("vm", new Vector3(4, 0, 0)));
-            vm.GetComponent<vm_anim_script>().anim = vm;
+            betsy = body(on<betsy_anim_script>("betsy", Vector3.zero)); betsy.GetComponent<betsy_anim_script>().body = betsy;
+            bob = body(on<bob_anim_script>("bob", Vector3.zero)); bob.GetComponent<bob_anim_script>().anim = bob;
+            vm = body(on<vm_anim_script>("vm", Vector3.zero)); vm.GetComponent<vm_anim_script>().anim = vm;
             betsy.SetBool("flan", true); bob.SetBool("boat", true); vm.SetBool("tomato", true);
         });
         Animator cid = r.player.body;
         foreach (var giver in new[] { Tuple.Create(betsy, "flan", "worm_sufle"), Tuple.Create(bob, "boat", "paper_boat"), Tuple.Create(vm, "tomato", "tomatoe") })
         {
-            cid.ResetTrigger("grab"); cid.ResetTrigger("end_grab");
+            reset(cid, "grab", "end_grab");
             giver.Item1.SendMessage("player_grab");
             Assert.True(cid.GetBool("grab"));
             Host.Run(0.4f);
@@ -233,8 +226,7 @@ public class AnimationTests
             Assert.False(giver.Item1.GetBool(giver.Item2));
             Assert.True(cid.GetBool("end_grab"));
         }
-        Assert.True(root.get_event("bobgiveboat"));
-        Assert.True(root.get_event("vm_give_tomato"));
+        Assert.True(root.get_event("bobgiveboat") && root.get_event("vm_give_tomato"));
         Assert.Empty(Host.errors);
     }
 
@@ -266,18 +258,14 @@ public class AnimationTests
             jeffrey = on<jeffrey_anim_scripts>("jeffrey", Vector3.zero); jeffrey.anim = body(jeffrey);
             giovani = on<giovani_anim_script>("giovani", Vector3.zero); giovani.anim = body(giovani);
         });
-        Assert.True(mayor.pills.activeSelf);
-        Assert.True(jack.lizard_tail.activeSelf);
-        Assert.False(betsy.GetBool("flan"));
-        Assert.False(vm.GetBool("tomato"));
+        Assert.True(mayor.pills.activeSelf && jack.lizard_tail.activeSelf && !betsy.GetBool("flan") && !vm.GetBool("tomato"));
 
         wal.SendMessage("set_awake");
         Assert.True(root.get_event("walawake") && wal.walstand.activeSelf && !wal.walsleep.activeSelf);
 
         gambler.SendMessage("throwdice");
         Assert.True(gambler.gambler_anim.GetBool("dice"));
-        gambler.SendMessage("seekdice");
-        gambler.SendMessage("nodice");
+        gambler.SendMessage("seekdice"); gambler.SendMessage("nodice");
         Assert.False(gambler.gambler_anim.GetBool("dice") || gambler.dice.activeSelf);
 
         vigo.SendMessage("activate_energy");
@@ -286,14 +274,12 @@ public class AnimationTests
         Assert.False(vigo.energy_anim.GetBool("active"));
 
         Animator cid = r.player.body;
-        jeffrey.SendMessage("bottle_true");
-        jeffrey.SendMessage("grab_wiskey");
+        jeffrey.SendMessage("bottle_true"); jeffrey.SendMessage("grab_wiskey");
         Assert.True(jeffrey.anim.GetBool("floor_bottle") && jeffrey.anim.GetBool("whiskey"));
         jeffrey.SendMessage("bottle_false");
         Assert.False(jeffrey.anim.GetBool("floor_bottle"));
         counting_director director = new counting_director();
-        root.current_cutscene_director = director;
-        jeffrey.SendMessage("continue_movie");
+        root.current_cutscene_director = director; jeffrey.SendMessage("continue_movie");
         Assert.Equal(1, director.steps);
         root.current_cutscene_director = null;
         jeffrey.SendMessage("cid_give");
@@ -302,20 +288,17 @@ public class AnimationTests
         Assert.True(cid.GetBool("end_grab"));
 
         // giovani hands his drink only once he has said so (set_grab), and once
-        cid.ResetTrigger("grab"); cid.ResetTrigger("end_grab");
-        giovani.SendMessage("drink");
-        giovani.SendMessage("cid_grab");
+        reset(cid, "grab", "end_grab");
+        giovani.SendMessage("drink"); giovani.SendMessage("cid_grab");
         Assert.False(cid.GetBool("grab"));
-        giovani.SendMessage("set_grab");
-        giovani.SendMessage("cid_grab");
+        giovani.SendMessage("set_grab"); giovani.SendMessage("cid_grab");
         Assert.True(cid.GetBool("grab") && giovani.anim.GetBool("item"));
         Host.Run(0.6f);
         Assert.True(cid.GetBool("end_grab"));
         Assert.False(giovani.anim.GetBool("item"));
-        cid.ResetTrigger("grab");
-        giovani.SendMessage("cid_grab");
+        cid.ResetTrigger("grab"); giovani.SendMessage("cid_grab");
         Assert.False(cid.GetBool("grab"));
-        Assert.True(Host.errors.Count == 0, string.Join("\n", Host.errors));
+        Assert.Empty(Host.errors);
     }
 
     [Fact]
@@ -350,23 +333,22 @@ public class AnimationTests
         Host.Frames(15);
         Assert.Equal(0f, glow.color.a);
         Assert.Equal(0f, label.color.a);
-        Assert.Equal(new Vector3(5, 3, 0), fly.position, new Vec(0.02f));           // halfway of its swing
-        Assert.Equal(1.25f, pulse.localScale.x, 2);
-        Assert.Equal(new Vector3(1.25f, 1.25f, 1), pulse.localScale, new Vec(0.01f));
+        near(new Vector3(5, 3, 0), fly.position, 0.02f);           // halfway of its swing
+        near(new Vector3(1.25f, 1.25f, 1), pulse.localScale, 0.01f);
         Assert.Equal(4.5f, cam.orthographicSize, 3);
 
         Host.SetMousePosition(Scenes.screen_point(glow.transform.position));
         Host.Frames(15);
         Assert.Equal(1f, glow.color.a);
         Assert.Equal(1f, label.color.a);
-        Assert.Equal(new Vector3(6, 4, 0), fly.position, new Vec(0.02f));           // the swing's end
+        near(new Vector3(6, 4, 0), fly.position, 0.02f);           // the swing's end
         Assert.Equal(0.75f, breath.transform.localScale.x, 2);                          // from its size down to half
         Assert.Equal(0.75f, breath.color.a, 2);
 
         Host.SetMousePosition(Scenes.screen_point(new Vector3(8, -4, 0)));
         Host.Frames(30);
         Assert.Equal(0f, glow.color.a);
-        Assert.Equal(new Vector3(4, 2, 0), fly.position, new Vec(0.02f));
+        near(new Vector3(4, 2, 0), fly.position, 0.02f);
         Assert.InRange(pulse.localScale.y, 1.5f, 1.52f);                                // held at its max
         Assert.Equal(0.5f, breath.transform.localScale.x, 2);
         Assert.Equal(3f, cam.orthographicSize, 3);
@@ -375,13 +357,6 @@ public class AnimationTests
         Assert.InRange(shrink.Min(), 0.73f, 0.77f);                                     // turned after a second, down to its min
         Assert.Equal(1f, breath.transform.localScale.x, 2);                             // and the light back to its size
         Assert.Empty(Host.errors);
-    }
-
-    class Vec : System.Collections.Generic.IEqualityComparer<Vector3>
-    {
-        float d; public Vec(float d) { this.d = d; }
-        public bool Equals(Vector3 a, Vector3 b) { return Vector3.Distance(a, b) <= d; }
-        public int GetHashCode(Vector3 v) { return 0; }
     }
 
     [Fact]
@@ -403,8 +378,8 @@ public class AnimationTests
         root.main_camera_script.camera_target = target;
         Host.Run(3f);
         Assert.Equal(2f, cam.position.x, 2);
-        Assert.Equal(new Vector3(cam.position.x * 0.5f, cam.position.y * 0.5f, 0), far.position, new Vec(0.001f));
-        Assert.Equal(cam.position + sky_offset, fixed_bg.position, new Vec(0.001f));
+        near(new Vector3(cam.position.x * 0.5f, cam.position.y * 0.5f, 0), far.position, 0.001f);
+        near(cam.position + sky_offset, fixed_bg.position, 0.001f);
 
         Outline outline = title.GetComponent<Outline>();
         Shadow shadow = title.GetComponents<Shadow>().Single(s => !(s is Outline));
