@@ -129,6 +129,34 @@ public static class Scenes
         repo.hotspot_normal = sprite("hotspot_normal", 64, 64);
         repo.hotspot_arrow = sprite("hotspot_arrow", 64, 64);
         repo.mobile_btns = mobile_buttons();
+        repo.biology_book = book("biology_book", null);
+        List<string> ghost_pages = new List<string>();
+        for (int i = 1; i <= 11; i++) ghost_pages.Add("ghost_book_" + i);
+        repo.ghost_book = book("ghost_book", ghost_pages);
+    }
+
+    // a book opened from the inventory: its page text and its next / previous page buttons
+    static GameObject book(string name, List<string> pages)
+    {
+        GameObject go = Host.Prefab(name);
+        go.AddComponent<SpriteRenderer>().sprite = sprite(name, 1200, 800);
+        BiologyBook_bh bh = go.AddComponent<BiologyBook_bh>();
+        if (pages != null) bh.pages = pages;
+        bh.txt_page = text("page", go.transform, Vector3.zero);
+        bh.next = book_page_button(go.transform, bh, new Vector3(5, -3, 0), true);
+        bh.prev = book_page_button(go.transform, bh, new Vector3(-5, -3, 0), false);
+        return go;
+    }
+
+    static change_book_page_bh book_page_button(Transform parent, BiologyBook_bh book, Vector3 position, bool next)
+    {
+        GameObject b = obj(next ? "btn_next" : "btn_prev", parent, position);
+        b.AddComponent<SpriteRenderer>().sprite = sprite(b.name, 64, 64);
+        b.AddComponent<BoxCollider2D>();
+        change_book_page_bh page = b.AddComponent<change_book_page_bh>();
+        page.parent = book;
+        page.next_page = next;
+        return page;
     }
 
     // the verb menu's three buttons (grab, look, talk) and the label with the object's name
@@ -294,7 +322,8 @@ public static class Scenes
         inv.collider_detection = go.AddComponent<PolygonCollider2D>();
         GameObject shape = obj("shape", go.transform, Vector3.zero);
         inv.collider_shape = shape.AddComponent<PolygonCollider2D>();
-        inv.collider_shape.points = new[] { new Vector2(-8, -1), new Vector2(8, -1), new Vector2(8, 1), new Vector2(-8, 1) };
+        // the open inventory's panel: it reaches down to where the closed inventory was tapped
+        inv.collider_shape.points = new[] { new Vector2(-8, -9), new Vector2(8, -9), new Vector2(8, 1), new Vector2(-8, 1) };
         inv.vault_sprite = new[] { sprite("vault_closed", 64, 64), sprite("vault_open", 64, 64) };
         inv.vault_sprite_renderer = go.AddComponent<SpriteRenderer>();
         List<Sprite> items = new List<Sprite> { sprite("spr_items_none", 64, 64) };
@@ -305,12 +334,13 @@ public static class Scenes
         inv.show_item_prefab.AddComponent<SpriteRenderer>();
         inv.show_item_prefab.AddComponent<show_item_bh>();
 
-        GameObject deselect = obj("btn_deselect", go.transform, new Vector3(8, 0, 0));
+        // the deselect and page buttons under the item rows
+        GameObject deselect = obj("btn_deselect", go.transform, new Vector3(0, -7, 0));
         deselect.AddComponent<BoxCollider2D>();
         inv.btn_deselect_item = deselect.AddComponent<btn_inv_deselect_item>();
         inv.btn_deselect_item.sprend_item = obj("item", deselect.transform, Vector3.zero).AddComponent<SpriteRenderer>();
-        inv.nextbtn = page_button(go.transform, "btn_next", new Vector3(7, -2, 0), true);
-        inv.prevbtn = page_button(go.transform, "btn_prev", new Vector3(-7, -2, 0), false);
+        inv.nextbtn = page_button(go.transform, "btn_next", new Vector3(4, -7, 0), true);
+        inv.prevbtn = page_button(go.transform, "btn_prev", new Vector3(-4, -7, 0), false);
         return inv;
     }
 
@@ -336,7 +366,7 @@ public static class Scenes
         bh.separator = obj("separator", slot.transform, new Vector3(-1.3f, 0, 0));
         bh.btn_exam = obj("btn_exam", slot.transform, new Vector3(1, 0.5f, -0.01f));
         bh.btn_exam.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
-        bh.btn_exam.AddComponent<btn_examine_item_bh>();
+        bh.btn_exam.AddComponent<btn_examine_item_bh>().parent = bh;
         return slot;
     }
 

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The inventory: open / close and pages, select, use on a hotspot, combine, examine, books, grab sounds.
+// The page holds 4 rows × 9 columns on the host's screen; items after the first 36 are on page two.
+public class InventoryTests
+{
+    static Inventory_bh inv { get { return root.inventory; } }
+    static List<Inventory_item> items { get { return saveload_bh.get_currentGame().inventory; } }
+
+    // a room of the test's own with the given items: the first ones on page one (filled up to 36), the rest on page two
+    static Scenes.Room room(string[] page_one, string[] page_two, Action<Scenes.Room> content = null)
+    {
+        Game.Start();
+        Game.To_first_room();
+        Scenes.Room r = Game.Go_to_room("inv_room", content);
+        Host.Run(0.2f);
+        IEnumerable<string> filler = constNames.itemsNames.Skip(2).Except(page_one).Except(page_two);
+        foreach (string i in page_one.Concat(filler.Take(36 - page_one.Length)).Concat(page_two)) root.add_item(i, 1, false);
+        return r;
+    }
+
+    static void say(string id, string line, string actor = "cid")
+    {
+        Localization_dictionary.localizedText[id] = new LocalizedString(actor, new[] { line, "", "", "", "", "" });
+    }
+
+    static void open() { Game.Tap(inv.transform.position + new Vector3(-7.5f, 0.5f, 0)); Host.Run(0.5f); }
+    static void close() { Game.Tap(new Vector3(0, -6.5f, 0)); Host.Run(0.5f); }
+    static bool is_open { get { return inv.transform.localPosition.y == 8f; } }
+    static item_inventory_bh[] slots { get { return inv.GetComponentsInChildren<item_inventory_bh>(); } }
+    static item_inventory_bh slot(string name) { return slots.First(s => s.Name == name); }
+    static void tap(string item) { Game.Tap(slot(item)); Host.Frames(2); }
+    static void tap(Component c) { Game.Tap(c); Host.Frames(2); }
+    static string[] sounds() { return UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.name == "TempAudio").Select(a => a.clip.name).ToArray(); }
+    static bool shown(Behaviour b) { return b.GetComponent<Collider2D>().enabled; }
+
+    [Fact]
+    public void a_tap_opens_the_inventory_its_pages_show_the_items_and_a_tap_outside_closes_it()
+    {
+        room(new string[0], new[] { "romkeys", "hammer" });
+        root.add_item("romkeys", 2, false);
+        Assert.False(is_open);
+        open();
+        Assert.True(is_open);
+        Assert.Equal("vault_open", inv.vault_sprite_renderer.sprite.name);
+        Assert.Equal(items.Take(36).Select(i => i.name), slots.Select(s => s.Name));
+        Assert.False(shown(inv.prevbtn));
+        Assert.True(shown(inv.nextbtn));
+
+        tap(inv.nextbtn);
+        Assert.Equal(new[] { "romkeys", "hammer" }, slots.Select(s => s.Name));
+        Assert.Equal("3", slot("romkeys").quantity_text.text);
+        Assert.Equal("", slot("hammer").quantity_text.text);
+        Assert.False(shown(inv.nextbtn));
+        Assert.True(shown(inv.prevbtn));
+        tap(inv.nextbtn); // hidden at the last page: the tap changes nothing
+        Assert.Equal(2, slots.Length);
+
+        tap(inv.prevbtn);
+        Assert.Equal(36, slots.Length);
+        Assert.False(shown(inv.prevbtn));
+        close();
+        Assert.False(is_open);
+        Assert.Equal("vault_closed", inv.vault_sprite_renderer.sprite.name);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_tap_selects_an_item_and_a_second_tap_or_the_deselect_button_deselects_it()
+    {
+        room(new[] { "feather" }, new[] { "romkeys" });
+        open();
+        tap("feather");
+        Assert.Equal("feather", inv.Item_selected);
+        Assert.True(inv.btn_deselect_item.gameObject.activeSelf);
+        Assert.False(slot("feather").btn_exam.activeSelf);
+        tap("feather");
+        Assert.Equal("none", inv.Item_selected);
+        Assert.False(inv.btn_deselect_item.gameObject.activeSelf);
+        Assert.True(slot("feather").btn_exam.activeSelf);
+
+        tap(inv.nextbtn);
+        tap("romkeys");
+        Assert.Equal("romkeys", inv.Item_selected);
+        Assert.Contains("sfx_key", sounds());
+        tap(inv.btn_deselect_item);
+        Assert.Equal("none", inv.Item_selected);
+        Assert.Empty(Host.errors);
+    }
+}
