@@ -18,8 +18,8 @@ public class InventoryTests
         Game.To_first_room();
         Scenes.Room r = Game.Go_to_room("inv_room", content);
         Host.Run(0.2f);
-        IEnumerable<string> filler = constNames.itemsNames.Skip(2).Except(page_one).Except(page_two);
-        foreach (string i in page_one.Concat(filler.Take(36 - page_one.Length)).Concat(page_two)) root.add_item(i, 1, false);
+        IEnumerable<string> filler = Enumerable.Range(page_one.Length, 36 - page_one.Length).Select(i => "junk_" + i);
+        foreach (string i in page_one.Concat(filler).Concat(page_two)) root.add_item(i, 1, false);
         return r;
     }
 
@@ -36,6 +36,8 @@ public class InventoryTests
     static void tap(string item) { Game.Tap(slot(item)); Host.Frames(2); }
     static void tap(Component c) { Game.Tap(c); Host.Frames(2); }
     static string[] sounds() { return UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.name == "TempAudio").Select(a => a.clip.name).ToArray(); }
+    // the lines said from when the talk starts until the player has input again
+    static List<string> said() { Assert.True(Host.RunUntil(() => root.text_manager.talking, 10)); return Game.Lines(); }
     static bool shown(Behaviour b) { return b.GetComponent<Collider2D>().enabled; }
 
     [Fact]
@@ -88,6 +90,75 @@ public class InventoryTests
         Assert.Equal("romkeys", inv.Item_selected);
         Assert.Contains("sfx_key", sounds());
         tap(inv.btn_deselect_item);
+        Assert.Equal("none", inv.Item_selected);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void an_item_used_on_its_hotspot_is_used_there_and_a_wrong_item_gets_its_answer()
+    {
+        Interactable_object chest = null;
+        Scenes.Room r = room(new[] { "hammer" }, new[] { "romkeys" }, c =>
+        {
+            chest = Scenes.hotspot<Interactable_object>("chest", new Vector3(5, 1, 0), new Vector2(2, 2));
+            chest.combine_id = "romkeys";
+            chest.grab_id = "bath_key";
+            chest.remove_combine_item = true;
+            chest.end_use_item_dialog = new[] { "chest_opened" };
+        });
+        say("chest_opened", "Got it open.");
+        say("hammer_generic_no", "Hammering won't help.");
+        open();
+        tap("hammer");
+        close();
+        tap(chest);
+        Assert.Equal(new[] { "Hammering won't help." }, said());
+        Assert.Equal("hammer", inv.Item_selected);
+        Assert.Equal(37, items.Count);
+
+        open();
+        tap("hammer");
+        tap(inv.nextbtn);
+        tap("romkeys");
+        close();
+        tap(chest);
+        Assert.Null(root.get_item("romkeys"));
+        Assert.True(Host.RunUntil(() => r.player.body.GetBool("grab"), 10));
+        Assert.True(Vector3.Distance(r.player.transform.position, chest.walk_pointer.transform.position) < 0.5f);
+        r.player.body.ResetTrigger("grab");
+        r.player.body.SendMessage("complete_use_animation");
+        Assert.NotNull(root.get_item("bath_key"));
+        Assert.True(root.get_event("bath_key"));
+        Assert.True(r.player.body.GetBool("end_grab"));
+        r.player.body.SendMessage("end_use_animation");
+        Assert.Equal(new[] { "Got it open." }, said());
+        Assert.Equal("none", inv.Item_selected);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void two_items_tapped_one_after_the_other_combine_and_a_wrong_pair_gets_a_no()
+    {
+        room(new[] { "feather", "hammer" }, new[] { "clam_ink" });
+        say("clam_ink_item_feather", "A quill!");
+        open();
+        tap("hammer");
+        tap("feather");
+        Assert.Contains(said().Single(), new[] { "No.", "That won't work.", "I don't think so.", "Nope." });
+        Assert.Equal("hammer", inv.Item_selected);
+        Assert.Equal(37, items.Count);
+
+        open();
+        tap("hammer");
+        tap(inv.nextbtn);
+        tap("clam_ink");
+        tap(inv.prevbtn);
+        tap("feather");
+        Assert.Contains("sfx_bottle", sounds());
+        Assert.Equal(new[] { "A quill!" }, said());
+        Assert.Null(root.get_item("clam_ink"));
+        Assert.Null(root.get_item("feather"));
+        Assert.Equal(1, root.get_item("quill_and_ink").quantity);
         Assert.Equal("none", inv.Item_selected);
         Assert.Empty(Host.errors);
     }
