@@ -309,6 +309,10 @@ public static class Scenes
     static Inventory_bh inventory(Transform ui)
     {
         GameObject holder = obj("inventory_holder", ui, new Vector3(0, -4.5f, 0));
+        // kept at the bottom of the camera's view, as the game's UI pieces are
+        check_position_to_size anchor = holder.AddComponent<check_position_to_size>();
+        anchor.bottom = true;
+        anchor.update_position = true;
         GameObject go = obj("inventory", holder.transform, Vector3.zero);
         Inventory_bh inv = go.AddComponent<Inventory_bh>();
         inv.first_item_position = obj("first_item", go.transform, new Vector3(-6, 0, 0));

@@ -29,7 +29,7 @@ public class InventoryTests
     }
 
     static void open() { Game.Tap(inv.transform.position + new Vector3(-7.5f, 0.5f, 0)); Host.Run(0.5f); }
-    static void close() { Game.Tap(new Vector3(0, -6.5f, 0)); Host.Run(0.5f); }
+    static void close() { Game.Tap(Camera.main.transform.position + new Vector3(0, 4.5f, 0)); Host.Run(0.5f); }
     static bool is_open { get { return inv.transform.localPosition.y == 8f; } }
     static item_inventory_bh[] slots { get { return inv.GetComponentsInChildren<item_inventory_bh>(); } }
     static item_inventory_bh slot(string name) { return slots.First(s => s.Name == name); }
@@ -160,6 +160,70 @@ public class InventoryTests
         Assert.Null(root.get_item("feather"));
         Assert.Equal(1, root.get_item("quill_and_ink").quantity);
         Assert.Equal("none", inv.Item_selected);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void the_examine_button_describes_the_item_in_white_and_the_mongoose_wallet_gives_its_keys()
+    {
+        Scenes.Room r = room(new[] { "hammer" }, new[] { "mongoose_wallet" });
+        say("hammer_desc", "A sturdy hammer.", "inv");
+        say("mongoose_wallet_desc_1", "The mongoose's wallet.", "inv");
+        say("mongoose_wallet_desc_2", "There are keys inside!", "inv");
+        open();
+        tap(slot("hammer").btn_exam.transform);
+        Assert.True(Host.RunUntil(() => root.text_manager.talking, 10));
+        Assert.Contains(r.texts.txt_extra, t => t.real_text == "A sturdy hammer." && t.Color == Color.white);
+        Assert.Equal("", r.texts.txt_player.real_text);
+        Assert.Equal(new[] { "A sturdy hammer." }, Game.Lines());
+
+        tap(inv.nextbtn);
+        tap(slot("mongoose_wallet").btn_exam.transform);
+        Assert.Equal(new[] { "The mongoose's wallet.", "There are keys inside!" }, said());
+        Assert.Null(root.get_item("mongoose_wallet"));
+        Assert.NotNull(root.get_item("mongoose_wallet_empty"));
+        Assert.NotNull(root.get_item("romkeys"));
+        Assert.Equal(38, items.Count);
+        Assert.Empty(Host.errors);
+    }
+
+    // reads a book from its first page to its last with its next page button, then closes it (its close is the prefab's)
+    static void read(BiologyBook_bh book, string first, string last, int pages)
+    {
+        Assert.Equal(Camera.main.transform, book.transform.parent);
+        Assert.True(root.Input_blocked);
+        Assert.Equal(first, book.txt_page.text);
+        Assert.False(shown(book.prev));
+        for (int i = 1; i < pages; i++) tap(book.next);
+        Assert.Equal(last, book.txt_page.text);
+        Assert.False(shown(book.next));
+        Assert.True(shown(book.prev));
+        UnityEngine.Object.Destroy(book.gameObject);
+        Host.Frames(2);
+        Assert.False(root.Input_blocked);
+    }
+
+    [Fact]
+    public void the_biology_and_ghost_books_open_from_examine_turn_their_pages_and_unlock_the_reading_achievements()
+    {
+        room(new[] { "biology_book" }, new[] { "ghost_book" });
+        say("bio_book_1", "Nail biology, page one.");
+        say("bio_book_11_2", "The end.");
+        say("ghost_book_1", "Dear diary,");
+        say("ghost_book_11", "Goodbye.");
+        open();
+        tap(slot("biology_book").btn_exam.transform);
+        Assert.Contains("sfx_book", sounds());
+        read(UnityEngine.Object.FindObjectOfType<BiologyBook_bh>(), "Nail biology, page one.", "The end.", 12);
+        Assert.True(SocialManager.Instance.IsAchievement("HonoraryBiologist"));
+        Assert.False(SocialManager.Instance.IsAchievement("Bookworm"));
+
+        open();
+        tap(inv.nextbtn);
+        tap(slot("ghost_book").btn_exam.transform);
+        read(UnityEngine.Object.FindObjectOfType<BiologyBook_bh>(), "Dear diary,", "Goodbye.", 11);
+        Assert.True(SocialManager.Instance.IsAchievement("Bookworm"));
+        Assert.NotNull(root.get_item("biology_book"));
         Assert.Empty(Host.errors);
     }
 }
