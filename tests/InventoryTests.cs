@@ -36,8 +36,19 @@ public class InventoryTests
     static void tap(string item) { Game.Tap(slot(item)); Host.Frames(2); }
     static void tap(Component c) { Game.Tap(c); Host.Frames(2); }
     static string[] sounds() { return UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.name == "TempAudio").Select(a => a.clip.name).ToArray(); }
-    // the lines said from when the talk starts until the player has input again
-    static List<string> said() { Assert.True(Host.RunUntil(() => root.text_manager.talking, 10)); return Game.Lines(); }
+    // the lines said from when the talk starts until the player has input again, each skipped by a tap once shown
+    static List<string> said()
+    {
+        Assert.True(Host.RunUntil(() => root.text_manager.talking, 10));
+        List<string> lines = new List<string>();
+        Assert.True(Host.RunUntil(() =>
+        {
+            foreach (floating_text t in new[] { root.text_manager.txt_player }.Concat(root.text_manager.txt_extra))
+                if (t.real_text != "" && !lines.Contains(t.real_text)) { lines.Add(t.real_text); Game.Tap(Camera.main.transform.position); }
+            return !root.Input_blocked && !root.text_manager.talking;
+        }, 30));
+        return lines;
+    }
     static bool shown(Behaviour b) { return b.GetComponent<Collider2D>().enabled; }
 
     [Fact]
@@ -224,6 +235,48 @@ public class InventoryTests
         read(UnityEngine.Object.FindObjectOfType<BiologyBook_bh>(), "Dear diary,", "Goodbye.", 11);
         Assert.True(SocialManager.Instance.IsAchievement("Bookworm"));
         Assert.NotNull(root.get_item("biology_book"));
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_tapped_item_plays_the_grab_sound_of_its_id_and_none_when_an_item_is_selected()
+    {
+        var expected = new (string item, string sound)[] { ("rum", "sfx_bottle"), ("crab", "sfx_toy"), ("few_gold_coins", "sfx_coin"),
+            ("radio", "sfx_chain"), ("diamond", "sfx_grab_diamond"), ("dead_fish", "sfx_fart"), ("feather", "sfx_grab_item"), ("hammer", "sfx_key") };
+        room(expected.Take(7).Select(e => e.item).ToArray(), new[] { "hammer" });
+        open();
+        foreach (var e in expected)
+        {
+            if (e.item == "hammer") tap(inv.nextbtn);
+            Host.Run(0.6f);
+            tap(e.item);
+            Assert.Equal(new[] { e.sound }, sounds());
+            tap(e.item); // the second tap deselects it: no grab sound
+            Assert.Equal(new[] { e.sound }, sounds());
+            Assert.Equal("none", inv.Item_selected);
+        }
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void items_granted_together_show_one_after_another()
+    {
+        room(new string[0], new string[0]);
+        foreach (string i in new[] { "hammer", "nails", "cane" }) root.add_item(i);
+        Assert.Equal(3f, inv.get_delay_show_item(), 3);
+        SpriteRenderer[] shows = UnityEngine.Object.FindObjectsOfType<show_item_bh>().Select(s => s.GetComponent<SpriteRenderer>()).ToArray();
+        Assert.Equal(new[] { "spr_items_hammer", "spr_items_nails", "spr_items_cane" }, shows.Select(s => s.sprite.name));
+        Host.Frame();
+        Assert.Equal(new[] { true, false, false }, shows.Select(s => s.enabled));
+        Host.Run(1f);
+        Assert.Equal(new[] { true, true, false }, shows.Select(s => s.enabled));
+        Assert.Equal(2f, inv.get_delay_show_item(), 1);
+        Host.Run(0.6f);
+        Assert.True(shows[0] == null);
+        Host.Run(2.5f);
+        Assert.True(inv.get_delay_show_item() <= 0);
+        root.add_item("soap");
+        Assert.Equal(1f, inv.get_delay_show_item(), 3);
         Assert.Empty(Host.errors);
     }
 }
