@@ -195,6 +195,10 @@ public class InventoryTests
         Assert.NotNull(root.get_item("mongoose_wallet_empty"));
         Assert.NotNull(root.get_item("romkeys"));
         Assert.Equal(38, items.Count);
+        tap(slot("mongoose_wallet_empty").btn_exam.transform); // no description: nothing said, nothing given
+        Host.Frames(5);
+        Assert.False(root.text_manager.talking);
+        Assert.Equal(38, items.Count);
         Assert.Empty(Host.errors);
     }
 
@@ -277,6 +281,87 @@ public class InventoryTests
         Assert.True(inv.get_delay_show_item() <= 0);
         root.add_item("soap");
         Assert.Equal(1f, inv.get_delay_show_item(), 3);
+        Assert.Empty(Host.errors);
+    }
+
+    static readonly string[] generic_noes = { "No.", "That won't work.", "I don't think so.", "Nope." };
+
+    [Fact]
+    public void combination_rules_a_recipe_in_either_order_a_voice_only_recipe_and_a_wrong_pair_answered_for_the_first_item()
+    {
+        room(new[] { "clam_ink", "feather", "empty_glass", "sleep_blist_inv", "glue_rino_pic", "hammer" }, new string[0]);
+        root.add_item("clam_ink", 1, false);
+        root.add_item("feather", 1, false);
+        say("clam_ink_item_feather", "A quill!");
+        say("empty_glass_pill", "It needs water first.");
+        say("item_glued_pic", "It's all sticky.");
+
+        inv.select_item("clam_ink");
+        inv.select_item("feather");
+        Assert.Equal(new[] { "A quill!" }, said());
+        Assert.Equal(1, root.get_item("clam_ink").quantity);
+        inv.select_item("feather");
+        inv.select_item("clam_ink");
+        Assert.Equal(new[] { "A quill!" }, said());
+        Assert.Null(root.get_item("clam_ink"));
+        Assert.Null(root.get_item("feather"));
+        Assert.Equal(2, root.get_item("quill_and_ink").quantity);
+        Assert.Equal("none", inv.Item_selected);
+
+        // a recipe without a result only speaks: both items stay, the first stays selected
+        inv.select_item("empty_glass");
+        inv.select_item("sleep_blist_inv");
+        Assert.Equal(new[] { "It needs water first." }, said());
+        Assert.NotNull(root.get_item("empty_glass"));
+        Assert.NotNull(root.get_item("sleep_blist_inv"));
+        Assert.Null(root.get_item("pills_glass"));
+        Assert.Equal("empty_glass", inv.Item_selected);
+        inv.deselect_item();
+
+        // a wrong pair: the first item's special line, else a generic no
+        inv.select_item("glue_rino_pic");
+        inv.select_item("hammer");
+        Assert.Equal(new[] { "It's all sticky." }, said());
+        inv.deselect_item();
+        inv.select_item("hammer");
+        inv.select_item("glue_rino_pic");
+        Assert.Contains(said().Single(), generic_noes);
+        Assert.Equal(35, items.Count);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_wrong_item_on_a_hotspot_gets_the_special_lines_or_the_generic_noes_in_turn_and_a_kept_item_stays()
+    {
+        Interactable_object bucket = null;
+        Scenes.Room r = room(new[] { "letter", "glue_rino_pic", "hammer", "cane" }, new string[0], c =>
+        {
+            bucket = Scenes.hotspot<Interactable_object>("glue_bucket", new Vector3(5, 1, 0), new Vector2(2, 2));
+            bucket.combine_id = "cane";
+            bucket.grab_id = "glue_solvent";
+        });
+        say("glue_bucket_item_love_letter_1", "Glue on a love letter?");
+        say("glue_bucket_item_love_letter_2", "Not yet.");
+        say("glue_rino_pic_item", "It's glued already.");
+        foreach (var (item, lines) in new[] { ("letter", new[] { "Glue on a love letter?", "Not yet." }),
+            ("glue_rino_pic", new[] { "It's glued already." }), ("hammer", new[] { "No." }), ("hammer", new[] { "That won't work." }) })
+        {
+            inv.select_item(item);
+            tap(bucket);
+            Assert.Equal(lines, said());
+            Assert.Equal(item, inv.Item_selected);
+            inv.deselect_item();
+        }
+
+        // the right item: used, granting the grab item; without remove_combine_item the item is kept
+        inv.select_item("cane");
+        tap(bucket);
+        Assert.True(Host.RunUntil(() => r.player.body.GetBool("grab"), 10));
+        r.player.body.SendMessage("complete_use_animation");
+        r.player.body.SendMessage("end_use_animation");
+        Assert.NotNull(root.get_item("glue_solvent"));
+        Assert.NotNull(root.get_item("cane"));
+        Assert.Equal("none", inv.Item_selected);
         Assert.Empty(Host.errors);
     }
 }
