@@ -129,6 +129,22 @@ public static class Scenes
         repo.hotspot_normal = sprite("hotspot_normal", 64, 64);
         repo.hotspot_arrow = sprite("hotspot_arrow", 64, 64);
         repo.mobile_btns = mobile_buttons();
+        repo.btn_dialog_item = dialog_button();
+    }
+
+    // a conversation's choice: its text over a background whose collider takes the taps for the button
+    static GameObject dialog_button()
+    {
+        GameObject btn = Host.Prefab("btn_dialog_item");
+        btn_dialog_bh bh = btn.AddComponent<btn_dialog_bh>();
+        bh.background = obj("background", btn.transform, Vector3.zero);
+        bh.background.AddComponent<SpriteRenderer>().sprite = sprite("dialog_back", 100, 100);
+        bh.background.AddComponent<BoxCollider2D>();
+        bh.background.AddComponent<dialog_collider_mouseEvents_bh>()._parent = bh;
+        bh.display_text = text("text", btn.transform, Vector3.zero);
+        bh.display_text.transform.localScale = new Vector3(0.01f, 0.01f, 1);
+        bh.text_size = (RectTransform)bh.display_text.transform;
+        return btn;
     }
 
     // the verb menu's three buttons (grab, look, talk) and the label with the object's name
