@@ -70,6 +70,13 @@ public class DialogTests
         return tree;
     }
 
+    // the player taps the actor and "talk": Cid walks to it and the conversation starts
+    static void talk_to(Component hotspot)
+    {
+        Game.Verb(hotspot, "talk");
+        Assert.True(Host.RunUntil(() => root.current_dialog_tree != null, 10));
+    }
+
     static string[] choices() { return root.current_dialog_tree == null ? new string[0] : root.current_dialog_tree.btn_items.Select(b => b.display_text.text).OrderBy(s => s).ToArray(); }
     static void choose(string title)
     {
@@ -105,6 +112,62 @@ public class DialogTests
         Assert.Equal(new[] { "cid: [bye rodrigo.]", "tom: [bye muchi muchi muuu]" }, said(input_back));
         Host.Frames(2);
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<btn_dialog_bh>());
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_tree_says_its_starting_dialog_once_moves_through_levels_opens_branches_by_event_and_its_choice_starts_its_cutscene()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("door", range("dh_door_intro_", 1, 17).Concat(range("dh_door_introb_", 1, 3)).Concat(new[] { "dh_door_wrongpass_a_1" }).ToArray());
+        lines("cid", range("dh_door_1_", 1, 2).Concat(range("dh_door_passc_", 1, 7)).Concat(new[] { "dh_door_passc_end", "dh_door_2_1", "dh_door_2a3d_1",
+              "dh_door_wrongpass_q_1_1", "dh_door_wrongpass_q_2_1", "dh_door_wrongpass_q_3_1" }).ToArray());
+        door_dialogtree tree = null;
+        Game.Go_to_room("portal_room", r =>
+        {
+            tree = actor<door_dialogtree>("door", new Vector3(6, 1, 0));
+            tree.pathfinder_door = r.floor;
+            tree.step_door = Scenes.obj("step_door", null, new Vector3(8, -1, 0));
+            tree.dan_center = Scenes.obj("dan_center", null, new Vector3(-3, 0, 0));
+            tree.soundSource_volcontrol = tree.gameObject.AddComponent<Animator>();
+            tree.alpha_script = tree.gameObject.AddComponent<goto_alpha>();
+            tree.alpha_script.sp_render = new[] { tree.GetComponent<SpriteRenderer>() };
+            tree.alpha_script.target_alpha = 0;
+            tree.alpha_script.enabled = false;
+            tree.sfx_door_fade = Scenes.clip("sfx_door_fade", 1);
+        });
+        Interactable_actor door = tree.GetComponent<Interactable_actor>();
+
+        // the starting dialog, once: its level is the end
+        talk_to(door);
+        Assert.Equal(who_says("door", range("dh_door_intro_", 1, 17)), said(input_back));
+        Assert.True(root.get_event("dh_door_intro_1"));
+
+        // then the secondary start and the choices of level "none" with the one of any level
+        talk_to(door);
+        Assert.Equal(who_says("door", range("dh_door_introb_", 1, 3)), said(showing_choices));
+        Assert.Equal(new[] { "[dh_door_1_1]", "[dh_door_2_1]", "[dh_door_2a3d_1]" }, choices());
+        choose("[dh_door_1_1]");
+        Assert.Equal(who_says("cid", "dh_door_1_1", "dh_door_1_2"), said(showing_choices));
+        Assert.Equal(new[] { "[dh_door_2a3d_1]", "[dh_door_wrongpass_q_1_1]", "[dh_door_wrongpass_q_2_1]", "[dh_door_wrongpass_q_3_1]" }, choices());
+        choose("[dh_door_wrongpass_q_1_1]");
+        Assert.Equal(who_says("cid", "dh_door_wrongpass_q_1_1").Concat(who_says("door", "dh_door_wrongpass_a_1")), said(input_back));
+        Assert.False(root.get_event("act3"));
+
+        // once Cid knows the password its branch opens; choosing it stores the event and the door's cutscene
+        // takes Cid through to the next part
+        root.add_event("cid_know_pass");
+        talk_to(door);
+        said(showing_choices);
+        choose("[dh_door_1_1]");
+        said(showing_choices);
+        Assert.Contains("[dh_door_passc_1]", choices());
+        choose("[dh_door_passc_1]");
+        Assert.Equal(who_says("cid", "dh_door_passc_1", "dh_door_passc_2", "dh_door_passc_3", "dh_door_passc_4", "dh_door_passc_5",
+                                     "dh_door_passc_6", "dh_door_passc_7", "dh_door_passc_end"), said(() => Game.Scene == "part6_title", 60));
+        Assert.True(root.get_event("act3"));
+        Assert.True(Vector3.Distance(root.player_script.transform.position, tree.step_door.transform.position) < 0.5f);
         Assert.Empty(Host.errors);
     }
 }
