@@ -22,7 +22,7 @@ public class DialogTests
 
     // runs until done, keeping each line shown as "speaker: text" (the speaker is the object its text hangs
     // from); the player taps to skip each line once it has been read a moment
-    static List<string> said(Func<bool> done, float seconds = 300)
+    static List<string> said(Func<bool> done, float seconds = 60)
     {
         List<string> said = new List<string>();
         float shown = 0;
@@ -63,7 +63,7 @@ public class DialogTests
     {
         talkable_actor_default_bh talker = hotspot.gameObject.AddComponent<talkable_actor_default_bh>();
         talker.actor_name = name;
-        talker.body = hotspot.gameObject.AddComponent<Animator>();
+        talker.body = Scenes.obj("body", hotspot.transform, Vector3.zero).AddComponent<Animator>();
         T tree = hotspot.gameObject.AddComponent<T>();
         tree.dialog_actor = talker;
         hotspot.dialog_tree = tree;
@@ -75,6 +75,19 @@ public class DialogTests
     {
         Game.Verb(hotspot, "talk");
         Assert.True(Host.RunUntil(() => root.current_dialog_tree != null, 10));
+    }
+
+    // the player grabs a hotspot; the body's grab and end_grab clips send their events (as the host does)
+    static void grab(Component hotspot)
+    {
+        Game.Verb(hotspot, "grab");
+        Animator body = root.player_script.body;
+        Assert.True(Host.RunUntil(() => body.GetBool("grab"), 10));
+        body.ResetTrigger("grab");
+        body.SendMessage("complete_use_animation");
+        Assert.True(body.GetBool("end_grab"));
+        body.ResetTrigger("end_grab");
+        body.SendMessage("end_use_animation");
     }
 
     static string[] choices() { return root.current_dialog_tree == null ? new string[0] : root.current_dialog_tree.btn_items.Select(b => b.display_text.text).OrderBy(s => s).ToArray(); }
@@ -168,6 +181,147 @@ public class DialogTests
                                      "dh_door_passc_6", "dh_door_passc_7", "dh_door_passc_end"), said(() => Game.Scene == "part6_title", 60));
         Assert.True(root.get_event("act3"));
         Assert.True(Vector3.Distance(root.player_script.transform.position, tree.step_door.transform.position) < 0.5f);
+        Assert.Empty(Host.errors);
+    }
+
+    // ---- the chapters' content classes ----
+
+    [Fact]
+    public void the_mongoose_dialog_reaches_its_movie_the_wallet_falls_on_the_animation_event_and_cid_grabs_it()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("moongose", range("diag_monggrav_intro_", 1, 4).Concat(range("diag_monggrav_introb_", 1, 2)).Concat(range("diag_monggrav_h_", 2, 5)).ToArray());
+        lines("cid", "diag_monggrav_a_1", "diag_monggrav_b_1", "diag_monggrav_c_1", "diag_monggrav_d_1", "diag_monggrav_h_1",
+              "diag_monggrav_hshort_1", "diag_monggrav_exit_1", "diag_monggrav_exit_2");
+        Interactable_mangoose mongoose = null;
+        Interactable_object wallet = null;
+        Game.Go_to_room("graveyard", r =>
+        {
+            mongoose = Scenes.hotspot<Interactable_mangoose>("moongose", new Vector3(6, 1, 0), new Vector2(2, 3));
+            mangoose_dialogTree_graveyard tree = speaker<mangoose_dialogTree_graveyard>(mongoose, "moongose");
+            tree.dialog_actor.body.gameObject.AddComponent<mangoose_animator_scripts>();
+            wallet = Scenes.hotspot<Interactable_object>("wallet", new Vector3(3, -1, 0), new Vector2(1, 1));
+            wallet.can_be_use = true;
+            wallet.grab_id = constNames.mongoose_wallet;
+            mongoose.wallet = wallet.gameObject;
+        });
+        Assert.False(wallet.gameObject.activeSelf);
+        Host.Run(0.2f); // (after the room's auto save: saving is not this test's job)
+        root.add_event("pierap");
+        root.add_event("cidfootprints");
+        Animator body = mongoose.dialog_tree.dialog_actor.body;
+
+        talk_to(mongoose);
+        Assert.Equal(who_says("moongose", range("diag_monggrav_intro_", 1, 4)), said(showing_choices));
+        Assert.Equal(new[] { "[diag_monggrav_a_1]", "[diag_monggrav_b_1]", "[diag_monggrav_c_1]", "[diag_monggrav_d_1]",
+                             "[diag_monggrav_exit_1]", "[diag_monggrav_h_1]" }, choices());
+        choose("[diag_monggrav_h_1]");
+        Assert.Equal(who_says("cid", "diag_monggrav_h_1").Concat(who_says("moongose", range("diag_monggrav_h_", 2, 5))),
+                     said(() => body.GetBool("walk")));
+        // the movie: the mongoose walks off, input stays with the conversation until its clip drops the wallet
+        Assert.True(body.GetBool("walk"));
+        Host.Run(1f);
+        Assert.True(root.Input_blocked);
+        Assert.Empty(choices());
+        body.SendMessage("wallet_fall");
+        Assert.True(Host.RunUntil(input_back, 5));
+        Assert.True(root.get_event(constNames.mangoose_slips));
+        Assert.True(wallet.gameObject.activeSelf);
+
+        grab(wallet);
+        Assert.True(Host.RunUntil(input_back, 5));
+        Assert.Equal(1, root.get_item(constNames.mongoose_wallet).quantity);
+        Assert.False(wallet.gameObject.activeSelf);
+
+        // "h" was once only and opened "hshort": the next talk starts with the secondary dialog
+        talk_to(mongoose);
+        Assert.Equal(who_says("moongose", "diag_monggrav_introb_1", "diag_monggrav_introb_2"), said(showing_choices));
+        Assert.Contains("[diag_monggrav_hshort_1]", choices());
+        Assert.DoesNotContain("[diag_monggrav_h_1]", choices());
+        choose("[diag_monggrav_exit_1]");
+        Assert.Equal(who_says("cid", "diag_monggrav_exit_1", "diag_monggrav_exit_2"), said(input_back));
+        Assert.Empty(Host.errors);
+    }
+
+    // ---- cutscenes ----
+
+    // the intro: a director with its three steps and the point the other speaker's lines hang from
+    static cutscene_director intro(Scenes.Room r)
+    {
+        cutscene_director director = Scenes.obj("director", null, Vector3.zero).AddComponent<cutscene_director>();
+        director.step1 = Scenes.obj("step1", null, new Vector3(4, -2, 0));
+        director.step2 = Scenes.obj("step2", null, new Vector3(0, -1, 0));
+        director.step3 = Scenes.obj("step3", null, new Vector3(-2, -1, 0));
+        director.talk_center = Scenes.obj("dan", null, new Vector3(-4, 0, 0));
+        return director;
+    }
+
+    [Fact]
+    public void the_intro_starts_by_its_event_steps_by_timer_walk_and_lines_and_ends_in_the_first_title_once()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("cid", range("intro_movie_", 1, 29));
+        cutscene_director director = null;
+        enter("intro_room", r => director = intro(r));
+        Assert.True(root.get_event("cid_intro"));
+        Assert.True(root.Input_blocked);
+        List<string> said_lines = said(() => Game.Scene == "part1_title", 120);
+        Assert.Equal(who_says("cid", range("intro_movie_", 1, 19)).Concat(who_says("dan", "intro_movie_20"))
+                     .Concat(who_says("cid", range("intro_movie_", 21, 23))).Concat(who_says("dan", range("intro_movie_", 24, 26)))
+                     .Concat(who_says("cid", range("intro_movie_", 27, 29))), said_lines);
+        Assert.Empty(Host.errors);
+
+        // its event is stored: back in the room it doesn't start again
+        enter("intro_room", r => director = intro(r));
+        Host.Run(1f);
+        Assert.Null(root.current_cutscene_director);
+        Assert.False(root.Input_blocked);
+        Assert.Equal(1, director.step_indx);
+    }
+
+    [Fact]
+    public void a_door_starts_its_exit_director_stepped_by_an_animation_event_and_the_spawn_point_starts_a_directed_walk()
+    {
+        Game.Start();
+        Game.To_first_room();
+        Interactable_object door = null;
+        GameObject anim = null;
+        Game.Go_to_room("hall", r =>
+        {
+            door = Scenes.hotspot<Interactable_object>("door", new Vector3(8, 1, 0), new Vector2(2, 3));
+            door.is_door = true;
+            door.door_destination = "yard";
+            door.door_start_step_name = "from_hall";
+            anim = Scenes.obj("door_anim", null, new Vector3(8, -1, 0));
+            anim.AddComponent<Animator>();
+            anim.AddComponent<animation_continue_current_cutscene>();
+            anim.SetActive(false);
+            Director_generic_exit exit = Scenes.obj("exit_director", null, Vector3.zero).AddComponent<Director_generic_exit>();
+            exit.obj_anim = anim;
+            door.exit_director = exit;
+        });
+        Director_door_start start = null;
+        Scenes.builders["yard"] = () => Scenes.room("yard", null, null, r =>
+        {
+            start = Scenes.spawn("from_hall", new Vector3(-8, -1, 0)).AddComponent<Director_door_start>();
+            start.path_level = start.path_movie = r.floor;
+            start.obj_step = Scenes.obj("step", null, new Vector3(-3, -3, 0));
+        });
+
+        Game.Tap(door);
+        Assert.True(Host.RunUntil(() => anim.activeSelf, 10));
+        Assert.True(root.Input_blocked);
+        Assert.Same(anim.transform, root.player_script.transform.parent);
+        Host.Run(1f);
+        Assert.Equal("hall", Game.Scene);
+
+        anim.SendMessage("continue_cutscene");
+        Assert.True(Host.RunUntil(() => Game.Scene == "yard" && start != null && root.current_cutscene_director != null, 10));
+        Assert.True(root.Input_blocked);
+        Assert.True(Host.RunUntil(input_back, 10));
+        Assert.True(Vector3.Distance(root.player_script.transform.position, start.obj_step.transform.position) < 0.5f);
         Assert.Empty(Host.errors);
     }
 }
