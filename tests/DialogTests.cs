@@ -90,6 +90,19 @@ public class DialogTests
         body.SendMessage("end_use_animation");
     }
 
+    // the player uses an inventory item (selected as its slot's tap selects it) on a hotspot; the body's clips send their events
+    static void use_item(string item, Component hotspot)
+    {
+        root.inventory.select_item(item);
+        Game.Tap(hotspot);
+        Animator body = root.player_script.body;
+        Assert.True(Host.RunUntil(() => body.GetBool("grab"), 10));
+        body.ResetTrigger("grab");
+        body.SendMessage("complete_use_animation");
+        body.ResetTrigger("end_grab");
+        body.SendMessage("end_use_animation");
+    }
+
     static string[] choices() { return root.current_dialog_tree == null ? new string[0] : root.current_dialog_tree.btn_items.Select(b => b.display_text.text).OrderBy(s => s).ToArray(); }
     static void choose(string title)
     {
@@ -179,6 +192,7 @@ public class DialogTests
         choose("[dh_door_passc_1]");
         Assert.Equal(who_says("cid", "dh_door_passc_1", "dh_door_passc_2", "dh_door_passc_3", "dh_door_passc_4", "dh_door_passc_5",
                                      "dh_door_passc_6", "dh_door_passc_7", "dh_door_passc_end"), said(() => Game.Scene == "part6_title", 60));
+        Assert.Equal("part6_title", Game.Scene);
         Assert.True(root.get_event("act3"));
         Assert.True(Vector3.Distance(root.player_script.transform.position, tree.step_door.transform.position) < 0.5f);
         Assert.Empty(Host.errors);
@@ -268,6 +282,7 @@ public class DialogTests
         Assert.True(root.get_event("cid_intro"));
         Assert.True(root.Input_blocked);
         List<string> said_lines = said(() => Game.Scene == "part1_title", 120);
+        Assert.Equal("part1_title", Game.Scene);
         Assert.Equal(who_says("cid", range("intro_movie_", 1, 19)).Concat(who_says("dan", "intro_movie_20"))
                      .Concat(who_says("cid", range("intro_movie_", 21, 23))).Concat(who_says("dan", range("intro_movie_", 24, 26)))
                      .Concat(who_says("cid", range("intro_movie_", 27, 29))), said_lines);
@@ -322,6 +337,165 @@ public class DialogTests
         Assert.True(root.Input_blocked);
         Assert.True(Host.RunUntil(input_back, 10));
         Assert.True(Vector3.Distance(root.player_script.transform.position, start.obj_step.transform.position) < 0.5f);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void the_trapdoor_cutscene_says_its_lines_the_lever_opens_the_trapdoor_and_cid_leaves_through_the_door()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("cid", "movie_trapdoor_dan_castle_1", "movie_trapdoor_dan_castle_2", "movie_trapdoor_dan_castle_3");
+        root.add_event("trapdoor_fixed");
+        Interactable_trapdoor_lever lever = null;
+        enter("castle", r =>
+        {
+            Cutscene_Director_release_trapdoor director = Scenes.obj("director", null, Vector3.zero).AddComponent<Cutscene_Director_release_trapdoor>();
+            director.step1 = Scenes.obj("step1", null, Vector3.zero);
+            director.step2 = Scenes.obj("step2", null, Vector3.zero);
+            director.talk_center = Scenes.obj("dan", null, new Vector3(-4, 0, 0));
+            director.exit_door = Scenes.hotspot<Interactable_object>("trapdoor", new Vector3(-6, -1, 0), new Vector2(2, 1));
+            director.exit_door.is_door = true;
+            director.exit_door.door_destination = "cid_basement";
+            lever = director.lever = Scenes.hotspot<Interactable_trapdoor_lever>("lever", new Vector3(4, 1, 0), new Vector2(1, 2));
+            lever.director = director;
+            lever.lever_anim = lever.gameObject.AddComponent<Animator>();
+            lever.trapdoor_open = Scenes.obj("trapdoor_open", null, new Vector3(-6, -1, 0));
+            lever.trapdoor_open.SetActive(false);
+        });
+        Assert.True(root.get_event("cid_trapdoor_ready"));
+        Assert.Equal(who_says("cid", "movie_trapdoor_dan_castle_1").Concat(who_says("dan", "movie_trapdoor_dan_castle_2", "movie_trapdoor_dan_castle_3")),
+                     said(() => Game.Scene == "cid_basement"));
+        Assert.Equal("cid_basement", Game.Scene);
+        Assert.True(lever.lever_anim.GetBool("use"));
+        Assert.Equal("none", root.player_spawn);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void the_fridge_opens_on_the_grab_clip_its_door_clip_moves_the_lines_and_cid_takes_the_pie()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("cid", "fridge_open_1", "fridge_open_2");
+        Int_fridge fridge = null;
+        Game.Go_to_room("kitchen", r =>
+        {
+            fridge = Scenes.hotspot<Int_fridge>("fridge", new Vector3(5, 1, 0), new Vector2(2, 3));
+            fridge.can_be_use = true;
+            fridge.disapear_when_grabed = false;
+            fridge.end_use_dialog = new[] { "fridge_open_1", "fridge_open_2" };
+            fridge.sfx_open = Scenes.clip("sfx_open", 1);
+            fridge.sfx_close = Scenes.clip("sfx_close", 1);
+            fridge.door = Scenes.obj("fridge_door", fridge.transform, Vector3.zero);
+            fridge.door.AddComponent<Animator>();
+            fridge.door.AddComponent<fridge_animation_bh>()._script = fridge;
+            fridge.door.SetActive(false);
+        });
+
+        grab(fridge);
+        Assert.True(fridge.door.activeSelf);
+        Assert.Same(fridge, root.current_cutscene_director);
+        Host.Run(0.5f);
+        Assert.Equal("[fridge_open_1]", root.text_manager.txt_player.real_text);
+        fridge.door.SendMessage("fridge_talk");
+        Host.Run(0.5f);
+        Assert.Equal("[fridge_open_2]", root.text_manager.txt_player.real_text);
+        fridge.door.SendMessage("fridge_talk");
+        Assert.True(Host.RunUntil(input_back, 5));
+        Assert.Equal(1, root.get_item("walnut_pie").quantity);
+        Assert.False(fridge.door.activeSelf);
+        Assert.Empty(Host.errors);
+    }
+
+    // Miss J's room: her tree, the mayor's office door, and Foxy (the walking character with her hotspot and hole)
+    static Dialog_missj missj_room(Scenes.Room r)
+    {
+        Dialog_missj tree = actor<Dialog_missj>("missj", new Vector3(2, 1, 0));
+        tree.agenda_desc = Scenes.obj("agenda_desk", null, new Vector3(2, 0, 0));
+        tree.agenda_floor = Scenes.obj("agenda_floor", null, new Vector3(2, -2, 0));
+        tree.door = Scenes.hotspot<Interactable_mayor_office_door>("office_door", new Vector3(-8, 1, 0), new Vector2(2, 3));
+        tree.door.is_door = true;
+        tree.door.door_destination = "mayor_office";
+        tree.sfx_open = Scenes.clip("sfx_open", 1);
+        tree.sfx_close = Scenes.clip("sfx_close", 1);
+        tree.foxy = Scenes.character("foxy", new Vector3(6, -1, 0), r.floor);
+        tree.foxy_script = Scenes.hotspot<Interactable_foxy_mh>("foxy_spot", new Vector3(6, 0, 0), new Vector2(2, 3));
+        tree.foxy_script.transform.SetParent(tree.foxy.transform, true);
+        talkable_actor_default_bh voice = tree.foxy_script.gameObject.AddComponent<talkable_actor_default_bh>();
+        voice.actor_name = "foxy";
+        tree.foxy_script.foxy = tree.foxy;
+        tree.foxy_script.hole = Scenes.obj("hole", null, new Vector3(6, -1, 0)).AddComponent<HoleNodeGrid>();
+        tree.foxy_script.hole.gameObject.SetActive(false);
+        tree.step_foxy = Scenes.obj("step_foxy", null, new Vector3(-8, -1, 0));
+        return tree;
+    }
+
+    [Fact]
+    public void miss_j_lets_cid_in_foxy_comes_out_of_the_office_and_cid_goes_through_the_mayors_door()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("missj", range("diag_missj_intro_", 1, 2).Concat(range("diag_missj_a_replace_", 2, 10)).ToArray());
+        lines("cid", "diag_missj_a_replace_1", "diag_missj_b_1", "diag_missj_c_1", "diag_missj_exit_1");
+        Dialog_missj tree = null;
+        Game.Go_to_room("mayor_hall", r => tree = missj_room(r));
+        Host.Run(0.2f);
+        root.add_event("agendamod");
+        tree.foxy.gameObject.SetActive(false);
+        Vector3 foxy_place = tree.foxy.transform.position;
+
+        talk_to(tree.GetComponent<Interactable_actor>());
+        Assert.Equal(who_says("missj", "diag_missj_intro_1", "diag_missj_intro_2"), said(showing_choices));
+        Assert.Equal(new[] { "[diag_missj_a_replace_1]", "[diag_missj_b_1]", "[diag_missj_c_1]", "[diag_missj_exit_1]" }, choices());
+        Assert.False(tree.door.check_door());
+        choose("[diag_missj_a_replace_1]");
+        Assert.Equal(who_says("cid", "diag_missj_a_replace_1").Concat(who_says("missj", range("diag_missj_a_replace_", 2, 10))),
+                     said(() => root.current_dialog_tree == null));
+        Assert.True(tree.door.check_door());
+        Assert.Same(tree, root.current_cutscene_director);
+        Assert.True(root.Input_blocked);
+
+        Assert.True(Host.RunUntil(() => tree.foxy.gameObject.activeSelf, 5));
+        Assert.True(Host.RunUntil(() => Vector3.Distance(tree.foxy.transform.position, foxy_place) < 0.5f, 10));
+        Assert.True(Host.RunUntil(() => Game.Scene == "mayor_office", 20));
+        Assert.True(tree.foxy_script.hole.gameObject.activeSelf);
+        Assert.False(tree.foxy_script.auto_activate_hole);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void shown_the_rabbit_foot_and_the_wallet_foxy_leaves_her_place_free()
+    {
+        Game.Start();
+        Game.To_first_room();
+        lines("foxy", range("foxy_item_rabitf_", 1, 4).Concat(range("foxy_item_rabitf_cantgo_", 1, 3)).Concat(range("foxy_item_wallet_", 1, 4))
+                      .Concat(range("foxy_item_gorescue_", 1, 6)).ToArray());
+        lines("cid", range("cid_lines_after_foxy_leaves_", 1, 3));
+        Interactable_foxy_mh foxy = null;
+        Game.Go_to_room("mayor_hall", r =>
+        {
+            foxy = missj_room(r).foxy_script;
+            foxy.leaves_cutscene = Scenes.obj("foxy_leaves", null, Vector3.zero).AddComponent<foxy_leaves_Cutscene>();
+            foxy.leaves_cutscene.foxy_script = foxy;
+            foxy.leaves_cutscene.foxy_leave_position = Scenes.obj("foxy_exit", null, new Vector3(12, -1, 0));
+        });
+        Assert.True(foxy.hole.gameObject.activeSelf);
+        root.add_item(constNames.rabitfoot, 1, false);
+        root.add_item(constNames.mongoose_wallet, 1, false);
+
+        use_item(constNames.rabitfoot, foxy);
+        Assert.Equal(who_says("foxy", range("foxy_item_rabitf_", 1, 4).Concat(range("foxy_item_rabitf_cantgo_", 1, 3)).ToArray()), said(input_back));
+        Assert.True(root.get_event(constNames.cid_shows_rabitfoot));
+        Assert.True(foxy.gameObject.activeSelf);
+
+        use_item(constNames.mongoose_wallet, foxy);
+        Assert.Equal(who_says("foxy", range("foxy_item_wallet_", 1, 4).Concat(range("foxy_item_gorescue_", 1, 6)).ToArray())
+                     .Concat(who_says("cid", range("cid_lines_after_foxy_leaves_", 1, 3))), said(input_back));
+        Assert.True(root.get_event(constNames.event_foxy_leaves));
+        Assert.False(foxy.hole.gameObject.activeSelf);
+        Assert.False(foxy.gameObject.activeSelf);
+        Assert.True(Vector3.Distance(foxy.foxy.transform.position, foxy.leaves_cutscene.foxy_leave_position.transform.position) < 0.5f);
         Assert.Empty(Host.errors);
     }
 }
