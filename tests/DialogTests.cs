@@ -77,24 +77,12 @@ public class DialogTests
         Assert.True(Host.RunUntil(() => root.current_dialog_tree != null, 10));
     }
 
-    // the player grabs a hotspot; the body's grab and end_grab clips send their events (as the host does)
-    static void grab(Component hotspot)
+    // the player grabs a hotspot, or uses an inventory item on it (selected as its slot's tap selects it);
+    // the body's grab and end_grab clips send their events, as the host does
+    static void grab(Component hotspot) { Game.Verb(hotspot, "grab"); grab_clips(); }
+    static void use_item(string item, Component hotspot) { root.inventory.select_item(item); Game.Tap(hotspot); grab_clips(); }
+    static void grab_clips()
     {
-        Game.Verb(hotspot, "grab");
-        Animator body = root.player_script.body;
-        Assert.True(Host.RunUntil(() => body.GetBool("grab"), 10));
-        body.ResetTrigger("grab");
-        body.SendMessage("complete_use_animation");
-        Assert.True(body.GetBool("end_grab"));
-        body.ResetTrigger("end_grab");
-        body.SendMessage("end_use_animation");
-    }
-
-    // the player uses an inventory item (selected as its slot's tap selects it) on a hotspot; the body's clips send their events
-    static void use_item(string item, Component hotspot)
-    {
-        root.inventory.select_item(item);
-        Game.Tap(hotspot);
         Animator body = root.player_script.body;
         Assert.True(Host.RunUntil(() => body.GetBool("grab"), 10));
         body.ResetTrigger("grab");
