@@ -137,6 +137,7 @@ public static class Scenes
         List<string> ghost_pages = new List<string>();
         for (int i = 1; i <= 11; i++) ghost_pages.Add("ghost_book_" + i);
         repo.ghost_book = book("ghost_book", ghost_pages);
+        repo.btn_dialog_item = dialog_button();
     }
 
     // a book opened from the inventory: its page text and its next / previous page buttons
@@ -161,6 +162,21 @@ public static class Scenes
         page.parent = book;
         page.next_page = next;
         return page;
+    }
+
+    // a conversation's choice: its text over a background whose collider takes the taps for the button
+    static GameObject dialog_button()
+    {
+        GameObject btn = Host.Prefab("btn_dialog_item");
+        btn_dialog_bh bh = btn.AddComponent<btn_dialog_bh>();
+        bh.background = obj("background", btn.transform, Vector3.zero);
+        bh.background.AddComponent<SpriteRenderer>().sprite = sprite("dialog_back", 100, 100);
+        bh.background.AddComponent<BoxCollider2D>();
+        bh.background.AddComponent<dialog_collider_mouseEvents_bh>()._parent = bh;
+        bh.display_text = text("text", btn.transform, Vector3.zero);
+        bh.display_text.transform.localScale = new Vector3(0.01f, 0.01f, 1);
+        bh.text_size = (RectTransform)bh.display_text.transform;
+        return btn;
     }
 
     // the verb menu's three buttons (grab, look, talk) and the label with the object's name
