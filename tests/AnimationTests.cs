@@ -14,11 +14,11 @@ public class AnimationTests
 
     static Scenes.Room room(Action<Scenes.Room> content = null, params string[] lines)
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         for (int i = 0; i < lines.Length; i += 3)
             Localization_dictionary.localizedText[lines[i]] = new LocalizedString("cid", new[] { lines[i + 1], lines[i + 2], "", "", "", "" });
-        return Game.Go_to_room("anim_room", content);
+        return Session.Go_to_room("anim_room", content);
     }
 
     static T on<T>(string name, Vector3 position) where T : Component
@@ -148,13 +148,13 @@ public class AnimationTests
         // the walk is held while the animation says so
         Vector3 start = r.player.transform.position;
         prop.SendMessage("cant_walk");
-        Game.Tap(new Vector3(10, -2, 0));
+        Session.Tap(new Vector3(10, -2, 0));
         Host.Run(1f);
         Assert.True(Vector3.Distance(start, r.player.transform.position) < 0.1f);
         prop.SendMessage("set_movement_speed", 4f);
         Assert.Equal(4f, r.player.Movement_speed);
         prop.SendMessage("set_walking_speed");
-        Game.Tap(new Vector3(10, -2, 0));
+        Session.Tap(new Vector3(10, -2, 0));
         Host.Run(1f);
         Assert.True(r.player.transform.position.x > start.x + 3);
         Assert.Empty(Host.errors);
@@ -198,7 +198,7 @@ public class AnimationTests
         sign.SendMessage("change_scene", "anim_room_2");
         Assert.True(root.screen_fader.gameObject.activeSelf);
         Assert.Null(root.current_cutscene_director);
-        Assert.True(Host.RunUntil(() => Game.Scene == "anim_room_2" && next != null && !root.Input_blocked, 10));
+        Assert.True(Host.RunUntil(() => Session.Scene == "anim_room_2" && next != null && !root.Input_blocked, 10));
         Assert.Empty(Host.errors);
     }
 
@@ -233,13 +233,13 @@ public class AnimationTests
     [Fact]
     public void characters_scripts_read_saved_events_at_start_and_answer_their_animation_events()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         foreach (string e in new[] { "mayor_d_1", "green_lizard_appear", "betsy_cr_1", "vm_give_tomato" }) root.add_event(e);
         mayor_anim_scripts mayor = null; jack_anim_script jack = null; Animator betsy = null, vm = null;
         wal_anim_script wal = null; gambler_anim_script gambler = null; vigo_anim_script vigo = null;
         jeffrey_anim_scripts jeffrey = null; giovani_anim_script giovani = null;
-        Scenes.Room r = Game.Go_to_room("anim_room", rm =>
+        Scenes.Room r = Session.Go_to_room("anim_room", rm =>
         {
             mayor = on<mayor_anim_scripts>("mayor", Vector3.zero);
             mayor.pills = Scenes.obj("pills", mayor.transform, Vector3.zero); mayor.pills.SetActive(false);
@@ -465,7 +465,7 @@ public class AnimationTests
         Assert.Equal(Matrix4x4.identity.MultiplyPoint(Vector3.one), Gizmos.matrix.MultiplyPoint(Vector3.one));
 
         // the floor's grid: its bounds, then a node each (blue walkable, red not), yellow along the last path found
-        Game.Tap(new Vector3(10, -3, 0));
+        Session.Tap(new Vector3(10, -3, 0));
         Host.Run(0.5f);
         string[] grid = draw(r.floor.gameObject, "OnDrawGizmos");
         Bounds bounds = r.floor.grid_collider.bounds;

@@ -48,7 +48,7 @@ public class DialogTests
         Scenes.Room built = null;
         Scenes.builders[name] = () => built = Scenes.room(name, null, null, content);
         root.change_scene(name, true, false);
-        Assert.True(Host.RunUntil(() => Game.Scene == name && built != null, 30));
+        Assert.True(Host.RunUntil(() => Session.Scene == name && built != null, 30));
         Host.Frames(2);
         return built;
     }
@@ -73,14 +73,14 @@ public class DialogTests
     // the player taps the actor and "talk": Cid walks to it and the conversation starts
     static void talk_to(Component hotspot)
     {
-        Game.Verb(hotspot, "talk");
+        Session.Verb(hotspot, "talk");
         Assert.True(Host.RunUntil(() => root.current_dialog_tree != null, 10));
     }
 
     // the player grabs a hotspot, or uses an inventory item on it (selected as its slot's tap selects it);
     // the body's grab and end_grab clips send their events, as the host does
-    static void grab(Component hotspot) { Game.Verb(hotspot, "grab"); grab_clips(); }
-    static void use_item(string item, Component hotspot) { root.inventory.select_item(item); Game.Tap(hotspot); grab_clips(); }
+    static void grab(Component hotspot) { Session.Verb(hotspot, "grab"); grab_clips(); }
+    static void use_item(string item, Component hotspot) { root.inventory.select_item(item); Session.Tap(hotspot); grab_clips(); }
     static void grab_clips()
     {
         Animator body = root.player_script.body;
@@ -97,7 +97,7 @@ public class DialogTests
         Assert.True(Host.RunUntil(() => choices().Contains(title), 5), "no choice " + title + " in " + string.Join(",", choices()));
         Host.Run(0.2f);
         btn_dialog_bh button = root.current_dialog_tree.btn_items.First(b => b.display_text.text == title);
-        Game.Tap(button.background.GetComponent<Collider2D>());
+        Session.Tap(button.background.GetComponent<Collider2D>());
     }
     static bool showing_choices() { return root.current_dialog_tree != null && root.current_dialog_tree.btn_items.Count > 0 && !root.text_manager.talking; }
 
@@ -106,14 +106,14 @@ public class DialogTests
     [Fact]
     public void talking_to_an_actor_shows_its_choices_says_each_chosen_line_and_the_exit_gives_input_back()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Dialog_tree tree = null;
-        Game.Go_to_room("talk_room", r => tree = actor<Dialog_tree>("tom", new Vector3(5, 1, 0)));
+        Session.Go_to_room("talk_room", r => tree = actor<Dialog_tree>("tom", new Vector3(5, 1, 0)));
         lines("cid", "gracias tomas!", "bye rodrigo.", "bye muchi muchi muuu");
         lines("cid", "testing 1: la marta martosa martea en la arena", "byeee");
 
-        Game.Verb(tree.GetComponent<Interactable_actor>(), "talk");
+        Session.Verb(tree.GetComponent<Interactable_actor>(), "talk");
         Assert.True(Host.RunUntil(showing_choices, 10));
         Assert.True(root.Input_blocked);
         Assert.Equal(new[] { "[byeee]", "[testing 1: la marta martosa martea en la arena]" }, choices());
@@ -132,13 +132,13 @@ public class DialogTests
     [Fact]
     public void a_tree_says_its_starting_dialog_once_moves_through_levels_opens_branches_by_event_and_its_choice_starts_its_cutscene()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("door", range("dh_door_intro_", 1, 17).Concat(range("dh_door_introb_", 1, 3)).Concat(new[] { "dh_door_wrongpass_a_1" }).ToArray());
         lines("cid", range("dh_door_1_", 1, 2).Concat(range("dh_door_passc_", 1, 7)).Concat(new[] { "dh_door_passc_end", "dh_door_2_1", "dh_door_2a3d_1",
               "dh_door_wrongpass_q_1_1", "dh_door_wrongpass_q_2_1", "dh_door_wrongpass_q_3_1" }).ToArray());
         door_dialogtree tree = null;
-        Game.Go_to_room("portal_room", r =>
+        Session.Go_to_room("portal_room", r =>
         {
             tree = actor<door_dialogtree>("door", new Vector3(6, 1, 0));
             tree.pathfinder_door = r.floor;
@@ -179,8 +179,8 @@ public class DialogTests
         Assert.Contains("[dh_door_passc_1]", choices());
         choose("[dh_door_passc_1]");
         Assert.Equal(who_says("cid", "dh_door_passc_1", "dh_door_passc_2", "dh_door_passc_3", "dh_door_passc_4", "dh_door_passc_5",
-                                     "dh_door_passc_6", "dh_door_passc_7", "dh_door_passc_end"), said(() => Game.Scene == "part6_title", 60));
-        Assert.Equal("part6_title", Game.Scene);
+                                     "dh_door_passc_6", "dh_door_passc_7", "dh_door_passc_end"), said(() => Session.Scene == "part6_title", 60));
+        Assert.Equal("part6_title", Session.Scene);
         Assert.True(root.get_event("act3"));
         Assert.True(Vector3.Distance(root.player_script.transform.position, tree.step_door.transform.position) < 0.5f);
         Assert.Empty(Host.errors);
@@ -191,14 +191,14 @@ public class DialogTests
     [Fact]
     public void the_mongoose_dialog_reaches_its_movie_the_wallet_falls_on_the_animation_event_and_cid_grabs_it()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("moongose", range("diag_monggrav_intro_", 1, 4).Concat(range("diag_monggrav_introb_", 1, 2)).Concat(range("diag_monggrav_h_", 2, 5)).ToArray());
         lines("cid", "diag_monggrav_a_1", "diag_monggrav_b_1", "diag_monggrav_c_1", "diag_monggrav_d_1", "diag_monggrav_h_1",
               "diag_monggrav_hshort_1", "diag_monggrav_exit_1", "diag_monggrav_exit_2");
         Interactable_mangoose mongoose = null;
         Interactable_object wallet = null;
-        Game.Go_to_room("graveyard", r =>
+        Session.Go_to_room("graveyard", r =>
         {
             mongoose = Scenes.hotspot<Interactable_mangoose>("moongose", new Vector3(6, 1, 0), new Vector2(2, 3));
             mangoose_dialogTree_graveyard tree = speaker<mangoose_dialogTree_graveyard>(mongoose, "moongose");
@@ -262,15 +262,15 @@ public class DialogTests
     [Fact]
     public void the_intro_starts_by_its_event_steps_by_timer_walk_and_lines_and_ends_in_the_first_title_once()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("cid", range("intro_movie_", 1, 29));
         cutscene_director director = null;
         enter("intro_room", r => director = intro(r));
         Assert.True(root.get_event("cid_intro"));
         Assert.True(root.Input_blocked);
-        List<string> said_lines = said(() => Game.Scene == "part1_title", 120);
-        Assert.Equal("part1_title", Game.Scene);
+        List<string> said_lines = said(() => Session.Scene == "part1_title", 120);
+        Assert.Equal("part1_title", Session.Scene);
         Assert.Equal(who_says("cid", range("intro_movie_", 1, 19)).Concat(who_says("dan", "intro_movie_20"))
                      .Concat(who_says("cid", range("intro_movie_", 21, 23))).Concat(who_says("dan", range("intro_movie_", 24, 26)))
                      .Concat(who_says("cid", range("intro_movie_", 27, 29))), said_lines);
@@ -287,11 +287,11 @@ public class DialogTests
     [Fact]
     public void a_door_starts_its_exit_director_stepped_by_an_animation_event_and_the_spawn_point_starts_a_directed_walk()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_object door = null;
         GameObject anim = null;
-        Game.Go_to_room("hall", r =>
+        Session.Go_to_room("hall", r =>
         {
             door = Scenes.hotspot<Interactable_object>("door", new Vector3(8, 1, 0), new Vector2(2, 3));
             door.is_door = true;
@@ -313,15 +313,15 @@ public class DialogTests
             start.obj_step = Scenes.obj("step", null, new Vector3(-3, -3, 0));
         });
 
-        Game.Tap(door);
+        Session.Tap(door);
         Assert.True(Host.RunUntil(() => anim.activeSelf, 10));
         Assert.True(root.Input_blocked);
         Assert.Same(anim.transform, root.player_script.transform.parent);
         Host.Run(1f);
-        Assert.Equal("hall", Game.Scene);
+        Assert.Equal("hall", Session.Scene);
 
         anim.SendMessage("continue_cutscene");
-        Assert.True(Host.RunUntil(() => Game.Scene == "yard" && start != null && root.current_cutscene_director != null, 10));
+        Assert.True(Host.RunUntil(() => Session.Scene == "yard" && start != null && root.current_cutscene_director != null, 10));
         Assert.True(root.Input_blocked);
         Assert.True(Host.RunUntil(input_back, 10));
         Assert.True(Vector3.Distance(root.player_script.transform.position, start.obj_step.transform.position) < 0.5f);
@@ -331,8 +331,8 @@ public class DialogTests
     [Fact]
     public void the_trapdoor_cutscene_says_its_lines_the_lever_opens_the_trapdoor_and_cid_leaves_through_the_door()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("cid", "movie_trapdoor_dan_castle_1", "movie_trapdoor_dan_castle_2", "movie_trapdoor_dan_castle_3");
         root.add_event("trapdoor_fixed");
         Interactable_trapdoor_lever lever = null;
@@ -353,8 +353,8 @@ public class DialogTests
         });
         Assert.True(root.get_event("cid_trapdoor_ready"));
         Assert.Equal(who_says("cid", "movie_trapdoor_dan_castle_1").Concat(who_says("dan", "movie_trapdoor_dan_castle_2", "movie_trapdoor_dan_castle_3")),
-                     said(() => Game.Scene == "cid_basement"));
-        Assert.Equal("cid_basement", Game.Scene);
+                     said(() => Session.Scene == "cid_basement"));
+        Assert.Equal("cid_basement", Session.Scene);
         Assert.True(lever.lever_anim.GetBool("use"));
         Assert.Equal("none", root.player_spawn);
         Assert.Empty(Host.errors);
@@ -363,11 +363,11 @@ public class DialogTests
     [Fact]
     public void the_fridge_opens_on_the_grab_clip_its_door_clip_moves_the_lines_and_cid_takes_the_pie()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("cid", "fridge_open_1", "fridge_open_2");
         Int_fridge fridge = null;
-        Game.Go_to_room("kitchen", r =>
+        Session.Go_to_room("kitchen", r =>
         {
             fridge = Scenes.hotspot<Int_fridge>("fridge", new Vector3(5, 1, 0), new Vector2(2, 3));
             fridge.can_be_use = true;
@@ -422,12 +422,12 @@ public class DialogTests
     [Fact]
     public void miss_j_lets_cid_in_foxy_comes_out_of_the_office_and_cid_goes_through_the_mayors_door()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("missj", range("diag_missj_intro_", 1, 2).Concat(range("diag_missj_a_replace_", 2, 10)).ToArray());
         lines("cid", "diag_missj_a_replace_1", "diag_missj_b_1", "diag_missj_c_1", "diag_missj_exit_1");
         Dialog_missj tree = null;
-        Game.Go_to_room("mayor_hall", r => tree = missj_room(r));
+        Session.Go_to_room("mayor_hall", r => tree = missj_room(r));
         Host.Run(0.2f);
         root.add_event("agendamod");
         tree.foxy.gameObject.SetActive(false);
@@ -446,7 +446,7 @@ public class DialogTests
 
         Assert.True(Host.RunUntil(() => tree.foxy.gameObject.activeSelf, 5));
         Assert.True(Host.RunUntil(() => Vector3.Distance(tree.foxy.transform.position, foxy_place) < 0.5f, 10));
-        Assert.True(Host.RunUntil(() => Game.Scene == "mayor_office", 20));
+        Assert.True(Host.RunUntil(() => Session.Scene == "mayor_office", 20));
         Assert.True(tree.foxy_script.hole.gameObject.activeSelf);
         Assert.False(tree.foxy_script.auto_activate_hole);
         Assert.Empty(Host.errors);
@@ -455,13 +455,13 @@ public class DialogTests
     [Fact]
     public void shown_the_rabbit_foot_and_the_wallet_foxy_leaves_her_place_free()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         lines("foxy", range("foxy_item_rabitf_", 1, 4).Concat(range("foxy_item_rabitf_cantgo_", 1, 3)).Concat(range("foxy_item_wallet_", 1, 4))
                       .Concat(range("foxy_item_gorescue_", 1, 6)).ToArray());
         lines("cid", range("cid_lines_after_foxy_leaves_", 1, 3));
         Interactable_foxy_mh foxy = null;
-        Game.Go_to_room("mayor_hall", r =>
+        Session.Go_to_room("mayor_hall", r =>
         {
             foxy = missj_room(r).foxy_script;
             foxy.leaves_cutscene = Scenes.obj("foxy_leaves", null, Vector3.zero).AddComponent<foxy_leaves_Cutscene>();

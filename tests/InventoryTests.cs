@@ -14,9 +14,9 @@ public class InventoryTests
     // a room of the test's own with the given items: the first ones on page one (filled up to 36), the rest on page two
     static Scenes.Room room(string[] page_one, string[] page_two, Action<Scenes.Room> content = null)
     {
-        Game.Start();
-        Game.To_first_room();
-        Scenes.Room r = Game.Go_to_room("inv_room", content);
+        Session.Start();
+        Session.To_first_room();
+        Scenes.Room r = Session.Go_to_room("inv_room", content);
         Host.Run(0.2f);
         IEnumerable<string> filler = Enumerable.Range(page_one.Length, 36 - page_one.Length).Select(i => "junk_" + i);
         foreach (string i in page_one.Concat(filler).Concat(page_two)) root.add_item(i, 1, false);
@@ -28,13 +28,13 @@ public class InventoryTests
         Localization_dictionary.localizedText[id] = new LocalizedString(actor, new[] { line, "", "", "", "", "" });
     }
 
-    static void open() { Game.Tap(inv.transform.position + new Vector3(-7.5f, 0.5f, 0)); Host.Run(0.5f); }
-    static void close() { Game.Tap(Camera.main.transform.position + new Vector3(0, 4.5f, 0)); Host.Run(0.5f); }
+    static void open() { Session.Tap(inv.transform.position + new Vector3(-7.5f, 0.5f, 0)); Host.Run(0.5f); }
+    static void close() { Session.Tap(Camera.main.transform.position + new Vector3(0, 4.5f, 0)); Host.Run(0.5f); }
     static bool is_open { get { return inv.transform.localPosition.y == 8f; } }
     static item_inventory_bh[] slots { get { return inv.GetComponentsInChildren<item_inventory_bh>(); } }
     static item_inventory_bh slot(string name) { return slots.First(s => s.Name == name); }
-    static void tap(string item) { Game.Tap(slot(item)); Host.Frames(2); }
-    static void tap(Component c) { Game.Tap(c); Host.Frames(2); }
+    static void tap(string item) { Session.Tap(slot(item)); Host.Frames(2); }
+    static void tap(Component c) { Session.Tap(c); Host.Frames(2); }
     static string[] sounds() { return UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.name == "TempAudio").Select(a => a.clip.name).ToArray(); }
     // the lines said from when the talk starts until the player has input again, each skipped by a tap once shown
     static List<string> said()
@@ -44,7 +44,7 @@ public class InventoryTests
         Assert.True(Host.RunUntil(() =>
         {
             foreach (floating_text t in new[] { root.text_manager.txt_player }.Concat(root.text_manager.txt_extra))
-                if (t.real_text != "" && !lines.Contains(t.real_text)) { lines.Add(t.real_text); Game.Tap(Camera.main.transform.position); }
+                if (t.real_text != "" && !lines.Contains(t.real_text)) { lines.Add(t.real_text); Session.Tap(Camera.main.transform.position); }
             return !root.Input_blocked && !root.text_manager.talking;
         }, 30));
         return lines;
@@ -186,7 +186,7 @@ public class InventoryTests
         Assert.True(Host.RunUntil(() => root.text_manager.talking, 10));
         Assert.Contains(r.texts.txt_extra, t => t.real_text == "A sturdy hammer." && t.Color == Color.white);
         Assert.Equal("", r.texts.txt_player.real_text);
-        Assert.Equal(new[] { "A sturdy hammer." }, Game.Lines());
+        Assert.Equal(new[] { "A sturdy hammer." }, Session.Lines());
 
         tap(inv.nextbtn);
         tap(slot("mongoose_wallet").btn_exam.transform);

@@ -19,33 +19,33 @@ public class SaveTests
     static void restart(string data)
     {
         Host.Quit();
-        Game.Start(data);
+        Session.Start(data);
         Host.Frame();
     }
 
     [Fact]
     public void leaving_to_the_menu_saves_the_game_and_the_next_start_has_it_all_back()
     {
-        string data = Game.Start();
-        Game.To_first_room();
+        string data = Session.Start();
+        Session.To_first_room();
         root.add_event("cid_intro");
         root.add_item("romkeys", 2);
         root.add_item("romkeys");
         root.add_item("hammer");
         root.AddVariable("HonoraryBiologist01");
         GameObject button = null;
-        Game.Go_to_room("save_room", r =>
+        Session.Go_to_room("save_room", r =>
         {
             button = Scenes.obj("btn_gotomain", null, new Vector3(8, 4, -1));
             button.AddComponent<BoxCollider2D>().size = new Vector2(1, 1);
             button.AddComponent<btn_gotomain>();
         });
-        Game.Tap(new Vector3(6, -3, 0));
+        Session.Tap(new Vector3(6, -3, 0));
         Host.Run(3f);
         Vector3 position = root.player_script.transform.position;
         int played = (int)Time.time;
-        Game.Tap(button.transform.position);
-        Assert.True(Host.RunUntil(() => Game.Scene == "main_menu", 10));
+        Session.Tap(button.transform.position);
+        Assert.True(Host.RunUntil(() => Session.Scene == "main_menu", 10));
         Assert.Empty(Host.errors);
 
         restart(data);
@@ -63,7 +63,7 @@ public class SaveTests
         Assert.True((DateTime.Now - game.play_date).TotalMinutes < 5);
         Assert.False(game.get_change());
         // the menu shows the slot's snapshot, read back from the capture
-        Assert.True(Host.RunUntil(() => Game.Scene == "main_menu", 30));
+        Assert.True(Host.RunUntil(() => Session.Scene == "main_menu", 30));
         Sprite[] snapshots = GameObject.Find("title").GetComponent<start_click>().snapshots;
         Assert.NotNull(snapshots[saveload_bh.current_save]);
         Assert.Equal(Screen.width / 8, snapshots[saveload_bh.current_save].texture.width);
@@ -74,15 +74,15 @@ public class SaveTests
     [Fact]
     public void entering_a_room_saves_only_with_a_change_pending_and_nothing_blocking()
     {
-        string data = Game.Start();
-        Game.To_first_room();
+        string data = Session.Start();
+        Session.To_first_room();
         Host.Run(0.5f);
         Assert.False(File.Exists(data + save_file));   // nothing changed yet
 
         root.add_event("cid_intro");
         Scenes.builders["blocked_room"] = () => Scenes.room("blocked_room");
         root.change_scene("blocked_room", true, false);
-        Assert.True(Host.RunUntil(() => Game.Scene == "blocked_room"));
+        Assert.True(Host.RunUntil(() => Session.Scene == "blocked_room"));
         Host.Frames(2);
         root.Input_blocked = true;   // as a cutscene starting in the room does
         Host.Run(0.5f);
@@ -90,7 +90,7 @@ public class SaveTests
         Assert.True(saveload_bh.get_currentGame().get_change());
 
         root.Input_blocked = false;
-        Game.Go_to_room("free_room");
+        Session.Go_to_room("free_room");
         Host.Run(0.2f);
         Assert.True(File.Exists(data + save_file));
         Assert.True(File.Exists(data + "/snapshot_" + saveload_bh.current_save));
@@ -102,7 +102,7 @@ public class SaveTests
     [Fact]
     public void the_slot_calls_create_select_load_save_and_delete_slots()
     {
-        string data = Game.Start();
+        string data = Session.Start();
         Host.Frame();
         Assert.Equal(5, saveload_bh.current_save);   // root.Start made six slots, the last one current
         saveload_bh.start_new_game();
@@ -128,7 +128,7 @@ public class SaveTests
     [Fact]
     public void the_save_files_binder_refuses_a_foreign_type_and_takes_the_games_own()
     {
-        string data = Game.Start();
+        string data = Session.Start();
         Host.Frame();
         var slots = saveload_bh.savedGames;
         var achievements = saveload_bh.achievements_completed;
@@ -183,17 +183,17 @@ public class SaveTests
     [Fact]
     public void reading_every_page_of_the_biology_book_unlocks_HonoraryBiologist_kept_and_reported_again_after_a_restart()
     {
-        string data = Game.Start();
-        Game.To_first_room();
+        string data = Session.Start();
+        Session.To_first_room();
         BiologyBook_bh bio = null;
         change_book_page_bh next = null;
-        Game.Go_to_room("library", r => bio = book(r, out next));
+        Session.Go_to_room("library", r => bio = book(r, out next));
         SteamManager steam = root.achiev_listener.game_api;
         bio.gameObject.SetActive(true);
         Host.Frame();
-        for (int page = 1; page < 11; page++) Game.Tap(next);
+        for (int page = 1; page < 11; page++) Session.Tap(next);
         Assert.False(SocialManager.Instance.IsAchievement("HonoraryBiologist"));   // one page still unread
-        Game.Tap(next);
+        Session.Tap(next);
         Assert.True(SocialManager.Instance.IsAchievement("HonoraryBiologist"));
         Assert.Contains("HonoraryBiologist", steam.achievements);
         Assert.Empty(Host.errors);
@@ -210,10 +210,10 @@ public class SaveTests
     [Fact]
     public void spoken_lines_count_towards_MedicMedic_which_unlocks_once_both_are_heard()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_object walrus = null, foxy = null;
-        Game.Go_to_room("medic_room", r =>
+        Session.Go_to_room("medic_room", r =>
         {
             walrus = Scenes.hotspot<Interactable_object>("walrus", new Vector3(-5, 1, 0), new Vector2(2, 2));
             walrus.look_dialog = new[] { "walrus_alt_item_cafe_2" };
@@ -222,12 +222,12 @@ public class SaveTests
         });
         Localization_dictionary.localizedText["walrus_alt_item_cafe_2"] = new LocalizedString("cid", new[] { "Drink this.", "", "", "", "", "" });
         Localization_dictionary.localizedText["foxy_pot_ready_9"] = new LocalizedString("cid", new[] { "It's ready.", "", "", "", "", "" });
-        Game.Verb(walrus, "look");
-        Assert.Equal(new[] { "Drink this." }, Game.Lines());
+        Session.Verb(walrus, "look");
+        Assert.Equal(new[] { "Drink this." }, Session.Lines());
         Assert.True(root.IsVariable("MedicMedic01"));
         Assert.False(SocialManager.Instance.IsAchievement("MedicMedic"));
-        Game.Verb(foxy, "look");
-        Assert.Equal(new[] { "It's ready." }, Game.Lines());
+        Session.Verb(foxy, "look");
+        Assert.Equal(new[] { "It's ready." }, Session.Lines());
         Assert.True(SocialManager.Instance.IsAchievement("MedicMedic"));
         Assert.Contains("MedicMedic", root.achiev_listener.game_api.achievements);
         Assert.Empty(Host.errors);
@@ -236,8 +236,8 @@ public class SaveTests
     [Fact]
     public void an_achievement_is_unlocked_once()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         SteamManager steam = root.achiev_listener.game_api;
         SocialManager.Instance.UnlockingAchievement("Rogue");
         Assert.True(SocialManager.Instance.IsAchievement("Rogue"));
@@ -254,17 +254,17 @@ public class SaveTests
     [Fact]
     public void an_achievement_on_start_and_the_test_objects_talk_add_theirs()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_achievement_test tester = null;
-        Game.Go_to_room("achievements_room", r =>
+        Session.Go_to_room("achievements_room", r =>
         {
             Scenes.obj("on_start", null, Vector3.zero).AddComponent<achievement_on_start>().achievement_name = "EndPrelude";
             Scenes.obj("on_start_none", null, Vector3.zero).AddComponent<achievement_on_start>();
             tester = Scenes.hotspot<Interactable_achievement_test>("tester", new Vector3(5, 1, 0), new Vector2(2, 2));
         });
         Assert.Equal(new[] { "EndPrelude" }, root.get_all_achievements());
-        Game.Verb(tester, "talk");
+        Session.Verb(tester, "talk");
         Assert.True(Host.RunUntil(() => root.get_all_achievements().Length == 2, 10));   // once the player has walked there
         Assert.Equal(new[] { "EndPrelude", "test_achiev_stat_20" }, root.get_all_achievements());
         Assert.Equal(new[] { "EndPrelude", "test_achiev_stat_20" }, root.achiev_listener.game_api.achievements);

@@ -62,7 +62,7 @@ public class SettingsTests
     static Options Open_options()
     {
         Options o = new Options();
-        Game.Go_to_room("options_room", r =>
+        Session.Go_to_room("options_room", r =>
         {
             for (int i = 0; i < 6; i++) o.flags[i] = Scenes.sprite("flag_" + i, 64, 64);
             o.text_lang = button<btn_change_language>("btn_text_language", -6, 2);
@@ -120,7 +120,7 @@ public class SettingsTests
         return f;
     }
 
-    static void click(Component button) { Game.Tap(button); }
+    static void click(Component button) { Session.Tap(button); }
 
     // press on the bar at one point, drag to another, let go
     static void drag(change_music_volume slider, float to_x)
@@ -136,8 +136,8 @@ public class SettingsTests
 
     static Options Start_in_options(string folder = null)
     {
-        data = Game.Start(folder);
-        Game.To_first_room();
+        data = Session.Start(folder);
+        Session.To_first_room();
         Localization_dictionary.localizedText["test_lang_label"] = new LocalizedString("cid", new[] { "One", "Uno", "", "", "", "" });
         return Open_options();
     }
@@ -173,10 +173,10 @@ public class SettingsTests
         Assert.False(root.subtitles_on);
         Assert.False(o.subtitles.indicator.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("subtitles", -1));
-        Game.Verb(o.chest, "look");
+        Session.Verb(o.chest, "look");
         Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "Nothing special.", 10));
         Assert.Equal("", root.text_manager.txt_player.Text);
-        Game.Lines();
+        Session.Lines();
         root.add_item("soap", 1, false);  // the inventory's label over its item is still shown
         item_inventory_bh slot = Object.FindObjectOfType<item_inventory_bh>();
         Host.SetMousePosition(Scenes.screen_point(slot.GetComponent<Collider2D>().bounds.center)); Host.Frame();
@@ -185,7 +185,7 @@ public class SettingsTests
         click(o.subtitles);
         Assert.True(root.subtitles_on);
         Assert.True(o.subtitles.indicator.activeSelf);
-        Game.Verb(o.chest, "look");
+        Session.Verb(o.chest, "look");
         Assert.True(Host.RunUntil(() => root.text_manager.txt_player.Text == "Nothing special.", 10));
         Assert.Empty(Host.errors);
     }
@@ -298,7 +298,7 @@ public class SettingsTests
         Options o = Start_in_options();
         click(o.text_lang); click(o.subtitles);
         click(o.save);
-        Game.Start(data);  // the game stopped without quitting: PlayerPrefs as last saved
+        Session.Start(data);  // the game stopped without quitting: PlayerPrefs as last saved
         Host.Frame();
         Assert.Equal(1, root.language_selected);
         Assert.False(root.subtitles_on);

@@ -16,40 +16,40 @@ public class SoundTests
     [Fact]
     public void each_scene_plays_the_music_it_picks_and_keeps_a_clip_shared_across_scenes()
     {
-        Game.Start();
-        Assert.True(Host.RunUntil(() => Game.Scene == "splash_copyright", 10));
+        Session.Start();
+        Assert.True(Host.RunUntil(() => Session.Scene == "splash_copyright", 10));
         Host.Frame();
         Assert.Null(music.clip);
-        Assert.True(Host.RunUntil(() => Game.Scene == "main_menu", 10));
+        Assert.True(Host.RunUntil(() => Session.Scene == "main_menu", 10));
         Assert.Equal("music_main_menu", music.clip.name); // the menu's own start, not select_music
 
-        Game.To_first_room();
+        Session.To_first_room();
         Assert.Equal("music_main", music.clip.name);
         Assert.True(music.loop && music.isPlaying);
         Assert.Equal(0.35f, music.volume);
 
-        Game.Go_to_room("library");
+        Session.Go_to_room("library");
         Assert.Equal("music_cript", music.clip.name);
         float started = Time.time - music.time;
-        Game.Go_to_room("graveyard");
+        Session.Go_to_room("graveyard");
         Assert.Equal("music_cript", music.clip.name);
         Assert.Equal(started, Time.time - music.time, 2); // the same clip goes on, not started again
 
-        Game.Go_to_room("part1_title");
+        Session.Go_to_room("part1_title");
         Assert.Equal("music_title", music.clip.name);
         Assert.False(music.loop);
 
         // a scene that keeps its own music: select_music holds off and the room's change_music plays it
         root.prevent_music_change = true;
         AudioClip theme = Scenes.clip("theme", 60);
-        Game.Go_to_room("beach", r => Scenes.obj("music", null, Vector3.zero).AddComponent<change_music>().new_music = theme);
+        Session.Go_to_room("beach", r => Scenes.obj("music", null, Vector3.zero).AddComponent<change_music>().new_music = theme);
         Assert.Same(theme, music.clip);
         Assert.True(music.loop);
         root.prevent_music_change = false;
 
         // a cutscene switches to its theme at its step
         root.add_event("act2");
-        Game.Go_to_room("castle_door", r =>
+        Session.Go_to_room("castle_door", r =>
         {
             cutscene_vigo_door cut = Scenes.obj("cutscene", null, Vector3.zero).AddComponent<cutscene_vigo_door>();
             cut.EVENT_NAME = "vigo_door";
@@ -76,12 +76,12 @@ public class SoundTests
     [Fact]
     public void effects_play_on_a_passing_source_and_ambience_sources_take_their_kind_and_volume()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         music_manager.set_fx_volume(0.8f);
         set_ambience_sound wind = null, drip = null, song = null, whisper = null;
         AudioClip door = Scenes.clip("door", 0.5f);
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             wind = ambience("wind");
             drip = ambience("drip", fx: true);
@@ -115,7 +115,7 @@ public class SoundTests
     static Interactable_object look_room(string name)
     {
         Interactable_object chest = null;
-        Game.Go_to_room(name, r =>
+        Session.Go_to_room(name, r =>
         {
             chest = Scenes.hotspot<Interactable_object>("chest", new Vector3(3, 1, 0), new Vector2(2, 2));
             chest.look_dialog = new[] { "vo_1", "vo_2" };
@@ -128,7 +128,7 @@ public class SoundTests
     // looks at the chest; the time from the first line being said to the second, and the first line's voice
     static float first_line(Interactable_object chest, out AudioSource played)
     {
-        Game.Verb(chest, "look");
+        Session.Verb(chest, "look");
         Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "First line."));
         played = voice;
         float said = Time.time;
@@ -139,13 +139,13 @@ public class SoundTests
     [Fact]
     public void each_line_says_its_voice_from_the_chosen_folder_for_the_clip_length()
     {
-        Game.Start();
+        Session.Start();
         AudioClip en = Scenes.clip("vo_1", 2f), ru = Scenes.clip("vo_1", 3f), cat = Scenes.clip("cat", 1f);
         Host.RegisterResource("voice/vo_1", en);
         Host.RegisterResource("russian/vo_1", ru);
         Host.RegisterResource("cat_voice/cat_0", cat);
         Host.RegisterResource("cat_voice/cat_1", cat);
-        Game.To_first_room();
+        Session.To_first_room();
         line("vo_1", "cid", "first line."); line("vo_2", "cid", "second line.");
         music_manager.set_voice_volume(0.7f);
 
@@ -176,15 +176,15 @@ public class SoundTests
     [Fact]
     public void a_tap_while_a_voiced_line_is_said_cuts_its_voice_and_goes_on_to_the_next_line()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         line("vo_1", "cid", "first line."); line("vo_2", "cid", "second line.");
         Host.RegisterResource("voice/vo_1", Scenes.clip("vo_1", 4f));
         Interactable_object chest = look_room("test_room");
-        Game.Verb(chest, "look");
+        Session.Verb(chest, "look");
         Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "First line." && voice != null));
         GameObject source = voice.gameObject;
-        Game.Tap(new Vector3(-6, -3, 0));
+        Session.Tap(new Vector3(-6, -3, 0));
         Assert.Null(source.GetComponent<AudioSource>());
         Assert.True(Host.RunUntil(() => root.text_manager.txt_player.real_text == "Second line.", 0.2f));
         Assert.Empty(Host.errors);
@@ -198,8 +198,8 @@ public class SoundTests
     [Fact]
     public void the_voice_check_screen_browses_the_lines_plays_their_voice_and_lists_the_missing_ones()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         line("vc_1", "cid", "hello."); line("vc_2", "bob", "hi."); line("vc_3", "cid", "bye."); line("vc_4", "bob", "later.");
         AudioClip hi = Scenes.clip("vc_2", 1f);
         Host.RegisterResource("voice/vc_1", Scenes.clip("vc_1", 1f));
@@ -221,7 +221,7 @@ public class SoundTests
             check.txt_filter = Scenes.obj("txt_filter", ui.transform, Vector3.zero).AddComponent<InputField>();
         };
         root.change_scene("dialog_check", true, false);
-        Assert.True(Host.RunUntil(() => Game.Scene == "dialog_check" && check != null && check.txt_loc_string.text != ""));
+        Assert.True(Host.RunUntil(() => Session.Scene == "dialog_check" && check != null && check.txt_loc_string.text != ""));
         string first = Localization_dictionary.localizedText.Keys.First();
         Assert.Equal("(" + first + ")cid: " + root.get_localized_text(first), check.txt_loc_string.text);
         Assert.Equal("music_main", music.clip.name); // no music of its own

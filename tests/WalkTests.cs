@@ -14,7 +14,7 @@ public class WalkTests
     {
         Assert.True(Vector2.Distance(expected, actual) <= range, "expected " + expected + " got " + actual);
     }
-    static void Walk_to(Vector3 point) { Game.Tap(point); Assert.True(Walking); Arrive(); }
+    static void Walk_to(Vector3 point) { Session.Tap(point); Assert.True(Walking); Arrive(); }
     static void Arrive() { Assert.True(Host.RunUntil(() => !Walking, 10)); }
     static void Say(string id, string text) { Localization_dictionary.localizedText[id] = new LocalizedString("cid", new[] { text, "", "", "", "", "" }); }
     static Interactable_object Hotspot(string name, float x, Action<Interactable_object> set = null)
@@ -27,9 +27,9 @@ public class WalkTests
     [Fact]
     public void a_tap_on_the_floor_walks_the_player_there_facing_its_way_sized_sorted_and_followed_by_the_camera()
     {
-        Game.Start();
-        Game.To_first_room();
-        Scenes.Room room = Game.Go_to_room("test_room", r =>
+        Session.Start();
+        Session.To_first_room();
+        Scenes.Room room = Session.Go_to_room("test_room", r =>
         {
             GameObject.FindWithTag("camera_top_left_bound").transform.position = new Vector3(-12, 10, 0);
             GameObject.FindWithTag("camera_bot_right_bound").transform.position = new Vector3(12, -10, 0);
@@ -52,7 +52,7 @@ public class WalkTests
         Camera cam = room.camera;
 
         // to the right: steps sound through the body's animation events; the camera stops at the room's bound
-        Game.Tap(new Vector3(7, -3, 0));
+        Session.Tap(new Vector3(7, -3, 0));
         Host.Frames(5);
         Assert.True(Walking);
         Cid.body.gameObject.SendMessage("step_sound_one");
@@ -81,10 +81,10 @@ public class WalkTests
     [Fact]
     public void the_path_goes_around_a_hole_and_a_tap_where_no_path_leads_leaves_the_player_where_it_stands()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         List<HoleNodeGrid> holes = new List<HoleNodeGrid>();
-        Scenes.Room room = Game.Go_to_room("test_room", r =>
+        Scenes.Room room = Session.Go_to_room("test_room", r =>
         {
             foreach (Vector4 box in new[] { new Vector4(0, -2.5f, 2, 3), new Vector4(8, -2.5f, 1, 7) })   // a block; a wall across the floor
             {
@@ -96,7 +96,7 @@ public class WalkTests
             }
         }, new Vector3(-4, -2.5f, 0));
 
-        Game.Tap(new Vector3(4, -2.5f, 0));
+        Session.Tap(new Vector3(4, -2.5f, 0));
         List<Vector3> steps = new List<Vector3>();
         Assert.True(Host.RunUntil(() => { steps.Add(At); return !Walking; }, 10));
         Near(new Vector3(4, -2.5f), At);
@@ -104,7 +104,7 @@ public class WalkTests
 
         Vector3 beyond_the_wall = new Vector3(11, -2.5f, 0), stood = At;
         Assert.Empty(room.floor.find_path(stood, beyond_the_wall));
-        Game.Tap(beyond_the_wall);
+        Session.Tap(beyond_the_wall);
         Host.Run(1);
         Assert.Equal(stood, At);
         Assert.False(Walking);
@@ -114,20 +114,20 @@ public class WalkTests
     [Fact]
     public void look_at_a_hotspot_says_its_lines_in_order_and_gives_input_back()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_object chest = null, window = null;
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             chest = Hotspot("chest", 5, o => o.look_dialog = new[] { "cant_grab", "cant_look" });
             window = Hotspot("window", -5, o => o.walk_to_look = true);
         });
         Vector3 stood = At;
-        Game.Verb(chest, "look");
-        Assert.Equal(new[] { "I can't pick that up.", "Nothing special." }, Game.Lines());
+        Session.Verb(chest, "look");
+        Assert.Equal(new[] { "I can't pick that up.", "Nothing special." }, Session.Lines());
         Assert.Equal(stood, At);
-        Game.Verb(window, "look"); Arrive();
-        Assert.Equal(new[] { "Nothing special." }, Game.Lines());
+        Session.Verb(window, "look"); Arrive();
+        Assert.Equal(new[] { "Nothing special." }, Session.Lines());
         Near(window.walk_position, At);
         Assert.Empty(Host.errors);
     }
@@ -135,20 +135,20 @@ public class WalkTests
     [Fact]
     public void grab_walks_there_and_on_the_host_s_animation_events_takes_the_item_stores_the_event_and_removes_the_object()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Say("test_soap_end", "Clean at last.");
         Say("test_cane_end", "A fine cane.");
         Sprite stump = Scenes.sprite("cane_stand_empty", 100, 100);
         Interactable_object soap = null, cane = null;
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             soap = Hotspot("soap", 5, o => { o.can_be_use = true; o.grab_id = "soap"; o.end_use_dialog = new[] { "test_soap_end" }; });
             cane = Hotspot("cane", -5, o => { o.can_be_use = true; o.grab_id = "cane"; o.end_use_dialog = new[] { "test_cane_end" }; o.sp_replace_grab = stump; });
         });
         foreach (Interactable_object item in new[] { soap, cane })
         {
-            Game.Verb(item, "grab");
+            Session.Verb(item, "grab");
             Assert.True(Host.RunUntil(() => Cid.body.GetBool("grab"), 10));
             Near(item.walk_position, At);
             Assert.True(root.Input_blocked);
@@ -160,7 +160,7 @@ public class WalkTests
             Assert.True(Cid.body.GetBool("end_grab"));
             Cid.body.ResetTrigger("end_grab");
             Cid.body.gameObject.SendMessage("end_use_animation");
-            Assert.Equal(new[] { item == soap ? "Clean at last." : "A fine cane." }, Game.Lines());
+            Assert.Equal(new[] { item == soap ? "Clean at last." : "A fine cane." }, Session.Lines());
         }
         Assert.False(soap.gameObject.activeSelf);
         Assert.True(cane.gameObject.activeSelf);
@@ -171,18 +171,18 @@ public class WalkTests
     [Fact]
     public void grabbing_what_cant_be_used_says_cant_grab_then_the_generic_no_lines_in_turn()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Say("test_anvil_no", "Too heavy.");
         Interactable_object rock = null, lever = null, anvil = null;
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             rock = Hotspot("rock", 5);
             lever = Hotspot("lever", -5, o => o.text_command_display_use = "push");
             anvil = Hotspot("anvil", 0, o => o.cant_use_dialog = new[] { "test_anvil_no" });
         });
         Func<Interactable_object, int, string[]> grab = (o, times) =>
-            Enumerable.Range(0, times).SelectMany(i => { Game.Verb(o, "grab"); Arrive(); return Game.Lines(); }).ToArray();
+            Enumerable.Range(0, times).SelectMany(i => { Session.Verb(o, "grab"); Arrive(); return Session.Lines(); }).ToArray();
         Assert.Equal(new[] { "I can't pick that up.", "That won't work.", "I don't think so.", "Nope.", "I can't pick that up." }, grab(rock, 5));
         Assert.Equal(new[] { "No.", "That won't work.", "I don't think so.", "Nope.", "No." }, grab(lever, 5));
         Assert.Equal(new[] { "Too heavy.", "Too heavy." }, grab(anvil, 2));
@@ -192,20 +192,20 @@ public class WalkTests
     [Fact]
     public void talk_to_an_object_that_cant_talk_walks_there_and_says_its_lines_or_cant_talk()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Say("test_statue_talk", "Statues don't talk.");
         Interactable_object statue = null, rock = null;
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             statue = Hotspot("statue", 5, o => { o.can_talk = false; o.cant_talk_dialog = new[] { "test_statue_talk" }; });
             rock = Hotspot("rock", -5, o => o.can_talk = false);
         });
-        Game.Verb(statue, "talk"); Arrive();
-        Assert.Equal(new[] { "Statues don't talk." }, Game.Lines());
+        Session.Verb(statue, "talk"); Arrive();
+        Assert.Equal(new[] { "Statues don't talk." }, Session.Lines());
         Near(statue.walk_position, At);
-        Game.Verb(rock, "talk"); Arrive();
-        Assert.Equal(new[] { "It won't answer." }, Game.Lines());
+        Session.Verb(rock, "talk"); Arrive();
+        Assert.Equal(new[] { "It won't answer." }, Session.Lines());
         Near(rock.walk_position, At);
         Assert.Empty(Host.errors);
     }
@@ -213,8 +213,8 @@ public class WalkTests
     [Fact]
     public void a_door_takes_the_player_by_its_exit_route_to_the_next_room_at_the_named_spawn_and_a_second_tap_exits_at_once()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_object door_b = null;
         Scenes.builders["door_room_b"] = () => Scenes.room("door_room_b", null, null, r =>
         {
@@ -222,7 +222,7 @@ public class WalkTests
             door_b = Hotspot("door_b", -8, o => { o.is_door = true; o.door_destination = "door_room_a"; o.door_start_step_name = "from_b"; });
         });
         Interactable_object door_a = null;
-        Game.Go_to_room("door_room_a", r =>
+        Session.Go_to_room("door_room_a", r =>
         {
             Scenes.spawn("from_b", new Vector3(-3, -3, 0));
             door_a = Hotspot("door_a", 7, o => { o.is_door = true; o.door_destination = "door_room_b"; o.door_start_step_name = "from_a"; });
@@ -235,21 +235,21 @@ public class WalkTests
             door_a.exit_route_position = Scenes.obj("exit_point", null, new Vector3(7, 2.5f, 0));
         });
 
-        Game.Tap(door_a);
+        Session.Tap(door_a);
         Assert.True(Host.RunUntil(() => root.screen_fader.gameObject.activeSelf, 10));
         Near(new Vector3(7, 2.5f), At);
-        Assert.True(Host.RunUntil(() => Game.Scene == "door_room_b" && Cid != null && !root.Input_blocked && !root.screen_fader.gameObject.activeSelf, 30));
+        Assert.True(Host.RunUntil(() => Session.Scene == "door_room_b" && Cid != null && !root.Input_blocked && !root.screen_fader.gameObject.activeSelf, 30));
         Assert.Equal(new Vector3(-6, -2, 0), At);
         Assert.Equal(-1, Cid.transform_body.localScale.x);
         Assert.Equal(1, Weight("Side"));
 
-        Game.Tap(door_b);
+        Session.Tap(door_b);
         Assert.True(Walking);
-        Game.Tap(door_b);
+        Session.Tap(door_b);
         Assert.True(root.Input_blocked);
         Assert.True(root.screen_fader.gameObject.activeSelf);
         Assert.True(Vector2.Distance(At, door_b.walk_position) > 1);
-        Assert.True(Host.RunUntil(() => Game.Scene == "door_room_a" && Cid != null && !root.Input_blocked && !root.screen_fader.gameObject.activeSelf, 30));
+        Assert.True(Host.RunUntil(() => Session.Scene == "door_room_a" && Cid != null && !root.Input_blocked && !root.screen_fader.gameObject.activeSelf, 30));
         Assert.Equal(new Vector3(-3, -3, 0), At);
         Assert.Equal(1, Weight("Back"));
         Assert.Empty(Host.errors);
@@ -258,10 +258,10 @@ public class WalkTests
     [Fact]
     public void hotspot_markers_register_and_fade_in_and_out_with_show_and_hide_hotspots()
     {
-        Game.Start();
-        Game.To_first_room();
+        Session.Start();
+        Session.To_first_room();
         Interactable_object[] spots = null;
-        Game.Go_to_room("test_room", r =>
+        Session.Go_to_room("test_room", r =>
         {
             spots = new[] { Hotspot("chest", 5), Hotspot("window", -5) };
             foreach (Interactable_object o in spots) o.hotspot_indicator.AddComponent<Hotspot_fade_in_and_out>();

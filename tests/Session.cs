@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public static class Game
+public static class Session
 {
     // root started as Unity starts it, with its save files and PlayerPrefs in a new folder
     public static string Start(string data = null)
