@@ -41,9 +41,11 @@ namespace UnityEngine
 
             deliver_mouse_events();
 
-            foreach (Behaviour b in behaviours())
+            // one list a frame: what is made during the frame starts and updates from the next one
+            List<Behaviour> frame_behaviours = behaviours();
+            foreach (Behaviour b in frame_behaviours)
                 if (b.enabled_called && !b.started && !b.destroyed) { b.started = true; call(b, "Start", null); }
-            foreach (Behaviour b in behaviours())
+            foreach (Behaviour b in frame_behaviours)
                 if (b.enabled_called && b.started && !b.destroyed) call(b, "Update", null);
 
             foreach (Invocation inv in invocations.ToArray())
@@ -58,7 +60,7 @@ namespace UnityEngine
             foreach (AsyncOperation op in operations.ToArray()) op.advance();
             operations.RemoveAll(o => o.isDone);
 
-            foreach (Behaviour b in behaviours())
+            foreach (Behaviour b in frame_behaviours)
                 if (b.enabled_called && b.started && !b.destroyed) call(b, "LateUpdate", null);
 
             foreach (KeyValuePair<Object, float> d in destroy_queue.ToArray())
