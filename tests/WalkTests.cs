@@ -207,6 +207,16 @@ public class WalkTests
         Session.Verb(rock, "talk"); Arrive();
         Assert.Equal(new[] { "It won't answer." }, Session.Lines());
         Near(rock.walk_position, At);
+        // a tap beside the buttons after an earlier verb closes the menu and nothing is done
+        Vector3 stood = At;
+        Session.Tap(statue);
+        verb_menu menu = Cid.verb_menu_instance;
+        Host.Run(0.3f);
+        Session.Tap(menu.transform.position + new Vector3(-1.5f, 1.5f, 0));
+        Assert.False(menu.gameObject.activeSelf);
+        Host.Run(2f);
+        Assert.Equal(stood, At);
+        Assert.Empty(Session.Lines());
         Assert.Empty(Host.errors);
     }
 

@@ -298,6 +298,7 @@ public class verb_menu : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 _posi_pointer = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                action_selected = "none";
                 check_mouse_collision();
                 
                 if (action_selected == "none")
