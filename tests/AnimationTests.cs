@@ -458,9 +458,9 @@ public class AnimationTests
         string yellow = " " + Color.yellow;
         Assert.Equal(new[] { "line " + at(1, 1) + " " + at(1, 2) + yellow, "line " + at(1, 2) + " " + at(1.2f, 1.8f) + yellow,
                              "line " + at(1, 2) + " " + at(0.8f, 1.8f) + yellow }, draw(arrow, "OnDrawGizmosSelected"));
-        center.transform.position = new Vector3(1, -3, 0);
-        Assert.Equal(new[] { "line " + at(1, 1) + " " + at(1, 0) + yellow, "line " + at(1, 0) + " " + at(0.8f, 0.2f) + yellow,
-                             "line " + at(1, 0) + " " + at(1.2f, 0.2f) + yellow }, draw(arrow, "OnDrawGizmosSelected"));
+        center.transform.position = new Vector3(6, 1, 0);
+        Assert.Equal(new[] { "line " + at(1, 1) + " " + at(2, 1) + yellow, "line " + at(2, 1) + " " + at(1.8f, 0.8f) + yellow,
+                             "line " + at(2, 1) + " " + at(1.8f, 1.2f) + yellow }, draw(arrow, "OnDrawGizmosSelected"));
         Assert.Equal(new Vector3(2, 2, 1), arrow.transform.localScale);
         Assert.Equal(Matrix4x4.identity.MultiplyPoint(Vector3.one), Gizmos.matrix.MultiplyPoint(Vector3.one));
 

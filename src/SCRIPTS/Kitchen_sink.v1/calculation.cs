@@ -102,11 +102,11 @@ public static class calculation
         return _angle;
     }
 
-    //clockwise angle in degrees from the first vector to the second, between 0 and 360
+    //clockwise angle in degrees from the second vector to the first (the turn about Vector3.forward that takes the first to the second), between 0 and 360
     public static float angle_between_vector2_clockwise( Vector2 _from, Vector2 _to )
     {
 
-        float _angle = ( Mathf.Atan2( _from.y, _from.x ) - Mathf.Atan2( _to.y, _to.x ) ) * Mathf.Rad2Deg;
+        float _angle = ( Mathf.Atan2( _to.y, _to.x ) - Mathf.Atan2( _from.y, _from.x ) ) * Mathf.Rad2Deg;
 
         if ( _angle < 0 )
         {
