@@ -193,7 +193,8 @@ public class DialogTests
     {
         Session.Start();
         Session.To_first_room();
-        lines("moongose", range("diag_monggrav_intro_", 1, 4).Concat(range("diag_monggrav_introb_", 1, 2)).Concat(range("diag_monggrav_h_", 2, 5)).ToArray());
+        lines("moongose", range("diag_monggrav_intro_", 1, 4).Concat(range("diag_monggrav_introb_", 1, 2)).Concat(range("diag_monggrav_h_", 2, 5))
+                          .Append("diag_monggrav_hshort_2").ToArray());
         lines("cid", "diag_monggrav_a_1", "diag_monggrav_b_1", "diag_monggrav_c_1", "diag_monggrav_d_1", "diag_monggrav_h_1",
               "diag_monggrav_hshort_1", "diag_monggrav_exit_1", "diag_monggrav_exit_2");
         Interactable_mangoose mongoose = null;
@@ -243,6 +244,16 @@ public class DialogTests
         Assert.DoesNotContain("[diag_monggrav_h_1]", choices());
         choose("[diag_monggrav_exit_1]");
         Assert.Equal(who_says("cid", "diag_monggrav_exit_1", "diag_monggrav_exit_2"), said(input_back));
+
+        // the short choice plays the movie again: the wallet Cid holds stays where it is
+        talk_to(mongoose);
+        said(showing_choices);
+        body.ResetTrigger("walk");
+        choose("[diag_monggrav_hshort_1]");
+        Assert.Equal(who_says("cid", "diag_monggrav_hshort_1").Concat(who_says("moongose", "diag_monggrav_hshort_2")), said(() => body.GetBool("walk")));
+        body.SendMessage("wallet_fall");
+        Assert.True(Host.RunUntil(input_back, 5));
+        Assert.False(wallet.gameObject.activeSelf);
         Assert.Empty(Host.errors);
     }
 

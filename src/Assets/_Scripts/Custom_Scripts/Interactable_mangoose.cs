@@ -16,10 +16,11 @@ public class Interactable_mangoose : Interactable_actor {
         dialog_tree.dialog_actor.body.SetTrigger("walk");
     }
 
-    //animation event of the walk: the wallet drops and the conversation gives control back
+    //animation event of the walk: the wallet drops (the first time only) and the conversation gives control back
     public void wallet_fall() {
+        if (!root.get_event(constNames.mangoose_slips))
+            wallet.SetActive(true);
         root.add_event(constNames.mangoose_slips);
-        wallet.SetActive(true);
         dialog_tree.end_conversation();
     }
 }
