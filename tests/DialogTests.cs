@@ -242,12 +242,17 @@ public class DialogTests
         Assert.Equal(who_says("moongose", "diag_monggrav_introb_1", "diag_monggrav_introb_2"), said(showing_choices));
         Assert.Contains("[diag_monggrav_hshort_1]", choices());
         Assert.DoesNotContain("[diag_monggrav_h_1]", choices());
+        Vector3 exit_at = root.current_dialog_tree.btn_items.First(b => b.display_text.text == "[diag_monggrav_exit_1]").background.GetComponent<Collider2D>().bounds.center;
         choose("[diag_monggrav_exit_1]");
         Assert.Equal(who_says("cid", "diag_monggrav_exit_1", "diag_monggrav_exit_2"), said(input_back));
 
-        // the short choice plays the movie again: the wallet Cid holds stays where it is
+        // the short choice plays the movie again: the wallet Cid holds stays where it is; the last tap that
+        // skips a line rests where a choice then shows
         talk_to(mongoose);
-        said(showing_choices);
+        Assert.True(Host.RunUntil(() => root.text_manager.talking, 5));
+        Host.Run(0.2f);
+        Host.ClickWorld(exit_at); // the first line is skipped there, the second runs out on its own
+        Assert.True(Host.RunUntil(showing_choices, 15));
         body.ResetTrigger("walk");
         choose("[diag_monggrav_hshort_1]");
         Assert.Equal(who_says("cid", "diag_monggrav_hshort_1").Concat(who_says("moongose", "diag_monggrav_hshort_2")), said(() => body.GetBool("walk")));

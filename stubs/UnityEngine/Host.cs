@@ -39,12 +39,12 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             Time.unscaledTime += delta_time;
 
-            deliver_mouse_events();
-
             // one list a frame: what is made during the frame starts and updates from the next one
             List<Behaviour> frame_behaviours = behaviours();
             foreach (Behaviour b in frame_behaviours)
                 if (b.enabled_called && !b.started && !b.destroyed) { b.started = true; call(b, "Start", null); }
+
+            deliver_mouse_events();
             foreach (Behaviour b in frame_behaviours)
                 if (b.enabled_called && b.started && !b.destroyed) call(b, "Update", null);
 
