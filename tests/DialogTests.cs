@@ -262,6 +262,41 @@ public class DialogTests
         Assert.Empty(Host.errors);
     }
 
+    [Fact]
+    public void giovanni_pours_the_drink_cid_asks_for()
+    {
+        Session.Start();
+        Session.To_first_room();
+        lines("giovani", range("diag_giovanich1_intro_", 1, 2).Concat(range("giovact2_c_", 2, 2)).Concat(range("giovact2_c2_", 2, 3))
+                         .Append("giovact2_c2_drinks_resp").ToArray());
+        lines("cid", "giovact2_a_1", "giovact2_b_1", "giovact2_c_1", "giovact2_c1_1", "giovact2_c2_1", "giovact2_c2a_1", "giovact2_c2b_1",
+              "giovact2_c2c_1", "diag_gioch1_e_1");
+        root.add_event("act2");
+        root.add_event("cidpaygio");
+        giovani_dialog_tree tree = null;
+        Session.Go_to_room("bar", r =>
+        {
+            tree = actor<giovani_dialog_tree>("giovani", new Vector3(5, 1, 0));
+            tree.sp_item = Scenes.obj("drink", tree.transform, Vector3.zero).AddComponent<SpriteRenderer>();
+            tree.spr_fernet = Scenes.sprite("fernet", 8, 8);
+            tree.spr_soda = Scenes.sprite("soda", 8, 8);
+            tree.anim = tree.dialog_actor.body;
+        });
+
+        talk_to(tree.GetComponent<Interactable_actor>());
+        said(showing_choices);
+        choose("[giovact2_c_1]");
+        said(showing_choices);
+        choose("[giovact2_c2_1]");
+        said(showing_choices);
+        choose("[giovact2_c2a_1]");
+        said(showing_choices);
+        Assert.Same(tree.spr_fernet, tree.sp_item.sprite);
+        Assert.NotNull(root.get_item("glas_fernet"));
+        Assert.Null(root.get_item("flash_of_diet_soda"));
+        Assert.Empty(Host.errors);
+    }
+
     // ---- cutscenes ----
 
     // the intro: a director with its three steps and the point the other speaker's lines hang from

@@ -135,7 +135,7 @@ public class SaveTests
         int n = 0;
         foreach (object foreign in new object[] { new Foreign_save_data(), new List<Foreign_save_data> { new Foreign_save_data() }, new Version(1, 0) })
         {
-            // a folder each: Load leaves the refused file open
+            // a folder each
             Host.SetPersistentDataPath(Directory.CreateDirectory(Path.Combine(data, "" + n++)).FullName);
             write(Application.persistentDataPath + save_file, foreign);
             write(Application.persistentDataPath + achievements_file, foreign);

@@ -223,8 +223,8 @@ public class giovani_dialog_tree : Dialog_tree {
             buffered_animation = "grab";
         }
         if (_diag.title == "giovact2_c2a_1") {
-            sp_item.sprite = spr_soda;
-            buffered_item = "flash_of_diet_soda";
+            sp_item.sprite = spr_fernet;
+            buffered_item = "glas_fernet";
             buffered_remove_glass = true;
             buffered_animation = "grab";
         }
@@ -235,8 +235,8 @@ public class giovani_dialog_tree : Dialog_tree {
             buffered_animation = "grab";
         }
         if (_diag.title == "giovact2_c2c_1") {
-            sp_item.sprite = spr_fernet;
-            buffered_item = "glas_fernet";
+            sp_item.sprite = spr_soda;
+            buffered_item = "flash_of_diet_soda";
             buffered_remove_glass = true;
             buffered_animation = "grab";
         }

@@ -55,7 +55,8 @@ public static class saveload_bh
 
     public static void take_snapshot(int _n)
     {
-        ScreenCapture.CaptureScreenshot(snapshot_name + _n.ToString());
+        //mobile players write the capture under persistentDataPath, where get_snapshot reads it; others need the whole path
+        ScreenCapture.CaptureScreenshot((root.mobile ? "" : Application.persistentDataPath) + snapshot_name + _n.ToString());
     }
 
     public static Sprite get_snapshot(int _n, Rect _rect = default(Rect))
@@ -101,8 +102,14 @@ public static class saveload_bh
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + filename, FileMode.Open);
-            savedGames = (List<Game>)bf.Deserialize(file);
-            file.Close();
+            try
+            {
+                savedGames = (List<Game>)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
             foreach (Game game in savedGames)
             {
                 game.Upgrage();
@@ -168,8 +175,14 @@ public static class saveload_bh
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveFileBinder();
             FileStream file = File.Open(Application.persistentDataPath + achievements_filename, FileMode.Open);
-            achievements_completed = (Achievements)bf.Deserialize(file);
-            file.Close();
+            try
+            {
+                achievements_completed = (Achievements)bf.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
             achievements_completed.check_saveFile();
         }
     }
