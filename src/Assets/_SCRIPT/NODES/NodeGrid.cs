@@ -362,6 +362,10 @@ public class NodeGrid : MonoBehaviour {
 				{
 					continue;
 				}
+				if (!diagonal_movement && (x != _node.gridX) && (y != _node.gridY))
+				{
+					continue;
+				}
 				node_ID = x + (y * grid_colums) + y;
 				if (x >= 0 && x <= grid_colums && y >= 0 && y <= grid_rows) 
 				{

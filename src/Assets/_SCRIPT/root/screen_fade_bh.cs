@@ -31,7 +31,7 @@ public class screen_fade_bh : MonoBehaviour {
 	}
 
 	public void end_scene(string _scene_name, float _slow = 1f) {
-		slow = slow_end;
+		slow = _slow * slow_end;
 		slow_end = 1f;
 		coll.enabled = true;
 		_new_scene = _scene_name;

@@ -9,6 +9,7 @@ public class loading_object_bh : MonoBehaviour {
     
     void Awake () {
         DontDestroyOnLoad (gameObject);
+        canv_script = GetComponent<Canvas> ();
     }
     void Start () {
         canv_script = GetComponent<Canvas> ();

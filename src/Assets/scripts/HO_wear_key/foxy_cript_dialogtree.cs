@@ -99,7 +99,7 @@ public class foxy_cript_dialogtree : Dialog_tree
             if (!root.get_event("cid_give_salt"))
                 custom_dialog.Add(new Talk_item("foxy_cript_b_2_5", "talk", true, 5.0f));
 
-            if (points != custom_dialog.Count - 1)
+            if (points < custom_dialog.Count - 1)
                 custom_dialog.Insert(custom_dialog.Count - 1, new Talk_item("foxy_cript_b_2_4", "talk", true, 5.0f));
             
             root.text_manager.set_conversation(custom_dialog);

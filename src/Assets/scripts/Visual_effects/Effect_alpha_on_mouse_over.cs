@@ -23,7 +23,7 @@ public class Effect_alpha_on_mouse_over : MonoBehaviour {
 		{
 			if(sp_render.color.a < 1)
 			{
-				calculation.change_alpha(sp_render.color.a + speed * Time.deltaTime,sp_render);
+				calculation.change_alpha(sp_render.color.a + speed * speed_multipiler * Time.deltaTime,sp_render);
 				
 				
 			}
@@ -33,7 +33,7 @@ public class Effect_alpha_on_mouse_over : MonoBehaviour {
 		{
 			if(sp_render.color.a > 0)
 			{
-				calculation.change_alpha(sp_render.color.a - speed * Time.deltaTime,sp_render);
+				calculation.change_alpha(sp_render.color.a - speed * speed_multipiler * Time.deltaTime,sp_render);
 				
 			}
 		}

@@ -74,11 +74,11 @@ public class Effect_grow_and_shrink : MonoBehaviour {
 			effect_speed *= -1;
 		}
 		
-		if(transform.localScale.y > scale_max)
+		if(scale_actual.y > scale_max)
 		{
 			scale_actual.y = scale_max;
 		}
-		else if(transform.localScale.y < scale_min)
+		else if(scale_actual.y < scale_min)
 		{
 			scale_actual.y = scale_min;
 			

@@ -79,7 +79,8 @@ public class floating_text_manager : MonoBehaviour
     {
         loading_sound = true;
         yield return music_manager.load_clip_async(conversation[0].dialog);
-        start_conversation_real();
+        if (conversation.Count > 0)
+            start_conversation_real();
         loading_sound = false;
     }
 
@@ -136,7 +137,7 @@ public class floating_text_manager : MonoBehaviour
 
     public void skip_to_next_item()
     {
-        if (conversation[0].skip_able)
+        if (conversation[0].skip_able && !loading_sound)
         {
             music_manager.kill_current_voices();
             next_item();

@@ -103,7 +103,7 @@ public class piggleton_dialogtree : Dialog_tree
             {
                 temp_items.Add(new Talk_item("pigleton_b1_11_3", "talk", true, 5f));
             }
-            if (last_index != temp_items.Count - 1)
+            if (last_index < temp_items.Count - 1)
             {
                 temp_items.Insert(temp_items.Count - 1, new Talk_item("pigleton_b1_11_and", "talk", true, 5f));
             }

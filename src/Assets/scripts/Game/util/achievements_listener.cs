@@ -76,7 +76,7 @@ public class achievements_listener : MonoBehaviour
                 if (!check_api_working())
                 {
                     timer_report_achievements = timer_report_achievements_default;
-                    unreported_achievements_checked = true;
+                    unreported_achievements_checked = false;
                 }
                 else
                 {
