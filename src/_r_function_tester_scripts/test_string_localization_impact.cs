@@ -11,7 +11,7 @@ public class test_string_localization_impact : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		text_lolalization.Add("holakey", "hola como estas? todo bien?");
+		text_lolalization["holakey"] = "hola como estas? todo bien?";
 
 		string _local;
 		text_lolalization.TryGetValue ("holakey", out _local);

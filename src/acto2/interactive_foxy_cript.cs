@@ -20,7 +20,7 @@ public class interactive_foxy_cript : Interactable_actor, Idirectable {
 	string[] array_combinations = new string[]{"purple_lizz_tail","bowl_of_salt","fly_hair"};
 	string[] fly_dialog = new string[]{ "foxy_fhair_1", "foxy_fhair_2", "foxy_fhair_3" };
 	string[] pliz_dialog = new string[]{ "foxy_purpliz_1", "foxy_purpliz_2", "foxy_purpliz_3","foxy_purpliz_4", "foxy_purpliz_5", "foxy_purpliz_6" };
-	string[] gliz_dialog = new string[]{ "foxy_greenliz_1", "foxy_greenliz_2", "foxy_greenliz_3", "foxy_greenliz_4","mong_cript_c_4", "foxy_greenliz_6" };
+	string[] gliz_dialog = new string[]{ "foxy_greenliz_1", "foxy_greenliz_2", "foxy_greenliz_3", "foxy_greenliz_4","foxy_greenliz_5", "foxy_greenliz_6" };
 	string[] salt_dialog = new string[]{ "foxy_salt_1", "foxy_salt_2", "foxy_salt_3"};
 
 	string[] lines_end = new string[]{"foxy_pot_ready_1"};

@@ -37,6 +37,11 @@ public class text_copy_sprender_alpha : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
+		if ( txt_obj == null )
+		{
+			return;
+		}
+
 		_auxcolor = txt_obj.color;
 		_auxcolor.a = parent_obj.color.a;
 		txt_obj.color = _auxcolor;

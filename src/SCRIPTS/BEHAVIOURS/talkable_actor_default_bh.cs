@@ -89,7 +89,7 @@ public class talkable_actor_default_bh : MonoBehaviour, Italkable {
             }
             else
             {
-                body.SetInteger(emote_indx_name, Random.Range(1, max_talk_indx));
+                body.SetInteger(emote_indx_name, Random.Range(1, max_talk_indx + 1));
                 body.SetTrigger(_anim);
             }
             

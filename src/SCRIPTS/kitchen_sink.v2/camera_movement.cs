@@ -271,7 +271,10 @@ public class camera_movement : MonoBehaviour {
         tremor_x = Mathf.Clamp( tremor_x - ( Time.deltaTime * tremor_decay_speed ), 0, 10  );
         tremor_y = Mathf.Clamp( tremor_y - ( Time.deltaTime * tremor_decay_speed ), 0, 10  );
 
-        instant_movement( transform.localPosition + new Vector3( tremor_x * tremor_dir, tremor_y * tremor_dir, 0   ) );
+        if ( top_left_bound != null && bot_right_bound != null )
+        {
+            instant_movement( transform.localPosition + new Vector3( tremor_x * tremor_dir, tremor_y * tremor_dir, 0   ) );
+        }
 
         tremor_dir*=-1;
 

@@ -95,7 +95,7 @@ public class Interactable_dog_house_door : Interactable_object {
             door_anim.SetTrigger(trigger_close);
             open = false;
             text_command_display_use = textcomand_open;
-            cant_use_dialog = new string[] { nograb_secured };
+            cant_use_dialog = new string[] { nograb_close };
             Invoke("walk_to_hold", 0.5f);
         }
         else if (Last_string_item_combine == "iron_rod") {

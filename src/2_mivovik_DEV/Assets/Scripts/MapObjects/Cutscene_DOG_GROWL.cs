@@ -77,6 +77,7 @@ public class dog_growl_cutscene : cutscene_director
 				{
 					list_talk.Add(new Talk_item("town_alley_ruffo_reload", ANIM_SHOTGUN, true, TIME_RELOAD_DIAG));
 					list_talk.Add(new Talk_item("town_alley_dog_door_trycross_alt2_1", "talk", true, 5f));
+					times_trycross = 3;
 				}
 				
 				set_conversation(list_talk, true);
@@ -84,7 +85,7 @@ public class dog_growl_cutscene : cutscene_director
 				break;
 			
 			case 4:
-				if (times_trycross > 1)
+				if (times_trycross > 2)
 				{
 					list_talk.Add(new Talk_item("town_alley_dog_door_trycross_alt2_2", "talk", true, 5f));
 					set_conversation(list_talk, true);

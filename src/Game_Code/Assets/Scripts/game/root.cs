@@ -424,7 +424,8 @@ public class root : MonoBehaviour
     public static void add_item(string _name, int _q = 1, bool _anim_show_item = true)
     {
         saveload_bh.get_currentGame().add_item(_name, _q);
-        inventory.fill_item_page();
+        if (inventory != null)
+            inventory.fill_item_page();
 
         if (_anim_show_item)
         {

@@ -22,6 +22,7 @@ public class voice_check_manager : MonoBehaviour {
 	public Text txt_result_missing_list;
 
 	private bool has_checked_missing_ogg;
+	private bool has_validated_russian_voice;
 
 	private int max_voice_buffer=3;
 
@@ -153,7 +154,7 @@ public class voice_check_manager : MonoBehaviour {
 	}
 	//===========================
 	public void validate_russian_voice(){
-		if (has_checked_missing_ogg || prevent_missing_check) {
+		if (has_validated_russian_voice || prevent_missing_check) {
 			txt_missing.text = "Already searched the whole list!";
 			return;
 		}
@@ -164,7 +165,7 @@ public class voice_check_manager : MonoBehaviour {
 		foreach (string item in keys) {
 
 			if (actor_filter == string.Empty) {
-				has_checked_missing_ogg = true;
+				has_validated_russian_voice = true;
 				add = true;
 			} else {
 				add = false;//by cadefault nothing goes in

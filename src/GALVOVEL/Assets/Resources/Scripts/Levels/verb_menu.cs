@@ -202,6 +202,7 @@ public class verb_menu : MonoBehaviour
 		talk_text = player.script_obj_selected.Text_command_display_talkto;
         display_name = player.script_obj_selected.Display_name;
 
+        _posi_pointer = _pos;
         check_mouse_collision();
 
         check_screen_margin();
