@@ -154,6 +154,28 @@ public class SaveTests
         Assert.Empty(Host.errors);
     }
 
+    [Fact]
+    public void a_game_and_the_achievements_read_back_without_their_lists_are_given_new_ones()
+    {
+        string data = Session.Start();
+        Host.Frame();
+        Game game = new Game();
+        game.saved_events = null;
+        Achievements achievements = new Achievements();
+        achievements.achievements = null;
+        write(data + save_file, new List<Game> { game });
+        write(data + achievements_file, achievements);
+        saveload_bh.Load();
+        root.Load_achievements();
+
+        saveload_bh.load_game(0);
+        saveload_bh.actualgame.add_event("cid_intro");
+        Assert.True(saveload_bh.actualgame.get_event("cid_intro"));
+        root.add_achievement("Rogue");
+        Assert.Equal(new[] { "Rogue" }, root.get_all_achievements());
+        Assert.Empty(Host.errors);
+    }
+
     static void write(string path, object content)
     {
         using (FileStream file = File.Create(path)) new BinaryFormatter().Serialize(file, content);

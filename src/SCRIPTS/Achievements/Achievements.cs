@@ -13,7 +13,7 @@ public class Achievements
 
     public void check_saveFile()
     {
-        check_string_list(achievements);
+        check_string_list(ref achievements);
     }
 
     public void set_achiev(string _str)
@@ -40,7 +40,7 @@ public class Achievements
         return (achievements.ToArray());
     }
 
-    public void check_string_list(List<string> _str_list)
+    public void check_string_list(ref List<string> _str_list)
     {
             if (_str_list == null)
                 _str_list = new List<string>();

@@ -65,7 +65,7 @@ public class Game
 
     public void check_saveFile()
     {
-        check_string_list(saved_events);
+        check_string_list(ref saved_events);
         check_inventory_items();
     }
 
@@ -154,7 +154,7 @@ public class Game
         }
     } 
 
-    public void check_string_list(List<string> _str_list)
+    public void check_string_list(ref List<string> _str_list)
     {
         if(_str_list == null)
         {
