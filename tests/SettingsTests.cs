@@ -263,6 +263,36 @@ public class SettingsTests
     }
 
     [Fact]
+    public void the_camera_rect_fix_keeps_16_9_in_its_own_room_letterboxed_on_a_narrow_screen_and_pillarboxed_on_a_wide_one()
+    {
+        Session.Start();
+        Session.To_first_room();
+        Screen.SetResolution(1024, 768, true);
+        Session.Go_to_room("narrow", r => Scenes.obj("camera_fix", null, Vector3.zero).AddComponent<CameraRectFix>());
+        Rect rect = Camera.main.rect;
+        Assert.Equal(new[] { 0f, 0.125f, 1f, 0.75f }, new[] { rect.x, rect.y, rect.width, rect.height });
+        Screen.SetResolution(2560, 1080, true);
+        Session.Go_to_room("wide", r => Scenes.obj("camera_fix", null, Vector3.zero).AddComponent<CameraRectFix>());
+        rect = Camera.main.rect;
+        Assert.Equal(new[] { 0.125f, 0f, 0.75f, 1f }, new[] { rect.x, rect.y, rect.width, rect.height });
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
+    public void a_button_hidden_on_mobile_is_hidden_there_and_kept_on_desktop()
+    {
+        Session.Start();
+        Session.To_first_room();
+        Btn_turn_object_enabled exit = null;
+        Session.Go_to_room("options_mobile", r => (exit = button<Btn_turn_object_enabled>("btn_exit", 0, 0)).disable_on_mobile = true);
+        Assert.False(exit.gameObject.activeSelf);
+        root.mobile = false;   // as the desktop build has it
+        Session.Go_to_room("options_desktop", r => (exit = button<Btn_turn_object_enabled>("btn_exit", 0, 0)).disable_on_mobile = true);
+        Assert.True(exit.gameObject.activeSelf);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void the_choices_are_back_at_the_next_start()
     {
         Options o = Start_in_options();

@@ -7,7 +7,7 @@ public class Btn_turn_object_enabled : MonoBehaviour {
 	public bool disable_on_mobile;
 
 	void Awake() {
-		if (disable_on_mobile) {
+		if (disable_on_mobile && root.mobile) {
 			this.gameObject.SetActive (false);
 		}
 	}

@@ -311,7 +311,7 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToArray())
                 if (!go.destroyed && !go.asset && go.transform.parent == null && !go.kept_on_load) destroy_now(go);
             SceneManagement.SceneManager.active = new SceneManagement.Scene(name);
-            Build(() => SceneManagement.SceneManager.raise_loaded());
+            SceneManagement.SceneManager.raise_loaded();
         }
 
         // ---- Instantiate ----

@@ -30,7 +30,16 @@ namespace UnityEngine.SceneManagement
             Host.operations.Add(op);
             return op;
         }
-        internal static void raise_loaded() { if (sceneLoaded != null) sceneLoaded(active, LoadSceneMode.Single); }
+        // a handler at a time, what it builds woken (Awake, OnEnable) before the next one hears of the scene:
+        // as in Unity, the scene's objects are awake, and may have subscribed, when sceneLoaded reaches them
+        internal static void raise_loaded()
+        {
+            for (int i = 0; sceneLoaded != null && i < sceneLoaded.GetInvocationList().Length; i++)
+            {
+                UnityAction<Scene, LoadSceneMode> handler = (UnityAction<Scene, LoadSceneMode>)sceneLoaded.GetInvocationList()[i];
+                Host.Build(() => handler(active, LoadSceneMode.Single));
+            }
+        }
         internal static void reset() { active = new Scene(""); sceneLoaded = null; load_time = 0; }
     }
 }

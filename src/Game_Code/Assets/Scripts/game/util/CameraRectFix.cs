@@ -3,10 +3,15 @@ using UnityEngine.SceneManagement;
 
 public class CameraRectFix : MonoBehaviour
 {
-    // Start is called before the first frame update
-    void Start()
+    // Awake is called before the scene's sceneLoaded, so the scene it is in is fixed too
+    void Awake()
     {
         SceneManager.sceneLoaded += OnSceneLoaded;
+    }
+
+    void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= OnSceneLoaded;
     }
 
     // Update is called once per frame
@@ -25,8 +30,20 @@ public class CameraRectFix : MonoBehaviour
         float scalewidth = 1.0f / scaleheight;
 
         Rect rect = Camera.main.rect;
-        rect.width = scalewidth;
-        rect.x = (1f - scalewidth) / 2f;
+        if (scaleheight < 1.0f)
+        {
+            rect.width = 1.0f;
+            rect.height = scaleheight;
+            rect.x = 0;
+            rect.y = (1f - scaleheight) / 2f;
+        }
+        else
+        {
+            rect.width = scalewidth;
+            rect.height = 1.0f;
+            rect.x = (1f - scalewidth) / 2f;
+            rect.y = 0;
+        }
         Camera.main.rect = rect;
     }
 }
