@@ -297,6 +297,33 @@ public class DialogTests
         Assert.Empty(Host.errors);
     }
 
+    [Fact]
+    public void the_demons_take_the_hotdog_card_and_walk_off_the_last_step_gives_input_back_without_a_hole()
+    {
+        Session.Start();
+        Session.To_first_room();
+        lines("cid", range("cid_demons_hotdcard_", 1, 7));
+        root.add_event("cidescapesbase");
+        root.add_event("cidgstuff");
+        root.add_item("hotdog_card", 1, false);
+        Interactable_tree_demons_castle_front demons = null;
+        Session.Go_to_room("castle_front", r =>
+        {
+            demons = Scenes.hotspot<Interactable_tree_demons_castle_front>("demons", new Vector3(6, 0, 0), new Vector2(3, 3));
+            demons.jeff = Scenes.character("jeff", new Vector3(5, -1, 0), r.floor);
+            demons.jessy = Scenes.character("jessy", new Vector3(6, -1, 0), r.floor);
+            demons.steve = Scenes.character("steve", new Vector3(7, -1, 0), r.floor);
+            demons.exit_node = Scenes.obj("exit_node", null, new Vector3(12, -1, 0));
+        });
+
+        use_item("hotdog_card", demons);
+        Assert.Equal(who_says("cid", range("cid_demons_hotdcard_", 1, 7)), said(input_back));
+        Assert.True(input_back());
+        Assert.Null(root.current_cutscene_director);
+        Assert.True(root.get_event("cidhotdogdemons"));
+        Assert.Empty(Host.errors);
+    }
+
     // ---- cutscenes ----
 
     // the intro: a director with its three steps and the point the other speaker's lines hang from

@@ -79,6 +79,31 @@ public class WalkTests
     }
 
     [Fact]
+    public void the_resizer_trigger_turns_on_the_resizers_of_the_side_the_player_is_on_from_the_start()
+    {
+        Session.Start();
+        Session.To_first_room();
+        GameObject mode1 = null, mode2 = null;
+        Session.Go_to_room("test_room", r =>
+        {
+            r.player.gameObject.AddComponent<Obj_sizeCalculator>();
+            change_lvl_resizer_trigger trigger = Scenes.obj("resizer_trigger", null, Vector3.zero).AddComponent<change_lvl_resizer_trigger>();
+            trigger.resizers_mode1 = new[] { mode1 = Scenes.obj("resizer_mode1", null, new Vector3(-8, -2, 0)) };
+            trigger.resizers_mode2 = new[] { mode2 = Scenes.obj("resizer_mode2", null, new Vector3(8, -2, 0)) };
+        }, new Vector3(-4, -2, 0));
+
+        Assert.True(mode1.activeSelf);
+        Assert.False(mode2.activeSelf);
+        Walk_to(new Vector3(4, -2, 0));
+        Assert.True(mode2.activeSelf);
+        Assert.False(mode1.activeSelf);
+        Walk_to(new Vector3(-4, -2, 0));
+        Assert.True(mode1.activeSelf);
+        Assert.False(mode2.activeSelf);
+        Assert.Empty(Host.errors);
+    }
+
+    [Fact]
     public void the_path_goes_around_a_hole_and_a_tap_where_no_path_leads_leaves_the_player_where_it_stands()
     {
         Session.Start();

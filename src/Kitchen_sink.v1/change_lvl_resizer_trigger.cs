@@ -33,6 +33,9 @@ public class change_lvl_resizer_trigger : MonoBehaviour {
 		change_state( resizers_mode1, false );
         change_state( resizers_mode2, true );
 
+        //the first Update sets the side the target starts on
+        state = target.transform.position.x <= transform.position.x;
+
         Update();
 	
 	}

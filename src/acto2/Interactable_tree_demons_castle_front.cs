@@ -75,7 +75,9 @@ public class Interactable_tree_demons_castle_front : Interactable_actor , Idirec
 			break;
 		case 4:
 			root.player_script.set_look_follow_target (null);
-			hole.setactive (false);
+			if (hole != null) {
+				hole.setactive (false);
+			}
 			root.current_cutscene_director = null;
 			root.Input_blocked = false;
 			break;
