@@ -59,8 +59,8 @@ public class cutscene_director : MonoBehaviour,Italkable,Idirectable {
 		case 1:
 			
 			root.player_script.look_at(root.player_script.transform.position + new Vector3(2,0,0));
-			root.player_script.emote(0);
-			set_timer(2);
+			root.player_script.emote(constNames.EMOTE_WAKEUP);
+			set_timer(constNames.EMOTE_WAKEUP_TIME);
 			
 			break;
 		case 2:
@@ -116,7 +116,7 @@ public class cutscene_director : MonoBehaviour,Italkable,Idirectable {
 			break;
 		case 6:
 			
-			root.player_script.emote(1);
+			root.player_script.emote(constNames.EMOTE_SHOW_NOTES);
 		set_timer(1);
 
 
@@ -150,7 +150,7 @@ public class cutscene_director : MonoBehaviour,Italkable,Idirectable {
 
 
 			root.player_script.copy_direction(step3);
-			root.player_script.emote(2);
+			root.player_script.emote(constNames.EMOTE_HIDE_NOTES);
 			
 			list_talk.Clear();
 			
@@ -197,8 +197,7 @@ list_talk.Add(newTalk(root.player_script,"intro_movie_29"));
 	
 	
 	public Talk_item newTalk(Italkable _actor,string _diag = "none", string _anim = "talk", bool _skipable = true) {
-		var new_talk = new Talk_item(_actor,_diag,_anim,_skipable);
-		return new_talk;
+		return new Talk_item(_actor,_diag,_anim,_skipable);
 	}
 	public Talk_item newTalk(string _diag = "none", string _anim = "talk", bool _skipable = true) {
 		

@@ -312,15 +312,15 @@ public class Game_Character : MonoBehaviour, Italkable, Ianimable {
                 trigger_animation(_state);
                 break;
             case "talk_notes":
-                set_animation_integer("talk_indx", 4);
+                set_animation_integer("talk_indx", constNames.TALK_TALK_NOTES);
                 trigger_animation("talk");
                 break;
             case "talk_notes_read":
-                set_animation_integer("talk_indx", 5);
+                set_animation_integer("talk_indx", constNames.TALK_READ_NOTES);
                 trigger_animation("talk");
                 break;
             case "talk_notes_check":
-                set_animation_integer("talk_indx", 6);
+                set_animation_integer("talk_indx", constNames.TALK_CHECK_NOTES);
                 trigger_animation("talk");
                 break;
             case "stand":
@@ -332,8 +332,8 @@ public class Game_Character : MonoBehaviour, Italkable, Ianimable {
         }
     }
 
-    void set_animation_integer(string _string, int _value) {
-        body.SetInteger(_string, _value);
+    void set_animation_integer(string _name, int _value) {
+        body.SetInteger(_name, _value);
     }
 
     void set_animation_state(string _name, bool _value) {
@@ -356,13 +356,13 @@ public class Game_Character : MonoBehaviour, Italkable, Ianimable {
             print("body missing");
             return;
         }
-        int num = Mathf.RoundToInt(direction_angle/45);
+        int direction_index = Mathf.RoundToInt(direction_angle/45);
         if (direction_angle < 180) {
             set_body_left();
         }
         else {
             set_body_right();
-            num = (num - 8) * -1;
+            direction_index = (direction_index - 8) * -1;
         }
 
         if (layered_animation) {
@@ -370,19 +370,19 @@ public class Game_Character : MonoBehaviour, Italkable, Ianimable {
             body.SetLayerWeight(back_layer, 0);
             body.SetLayerWeight(side_layer, 0);
             body.SetLayerWeight(sideBack_layer, 0);
-            if (num == 0) {
+            if (direction_index == 0) {
                 body.SetLayerWeight(back_layer, 1);
             }
-            if (num == 1) {
+            if (direction_index == 1) {
                 body.SetLayerWeight(sideBack_layer, 1);
             }
-            if (num == 2) {
+            if (direction_index == 2) {
                 body.SetLayerWeight(side_layer, 1);
             }
-            if (num == 3) {
+            if (direction_index == 3) {
                 body.SetLayerWeight(side_layer, 1);
             }
-            if (num == 4) {
+            if (direction_index == 4) {
                 body.SetLayerWeight(front_layer, 1);
             }
         }

@@ -60,7 +60,7 @@ public class NodeGrid : MonoBehaviour {
 	private void draw_nodes() {
 		if (nodeGrid != null && nodeGrid.Count > 0) 
 		{
-			float offset = node_distance / 5f;
+			float radius = node_distance / 5f;
 			foreach (Node n in nodeGrid) 
 			{
 				if (n.walkable) 
@@ -77,7 +77,7 @@ public class NodeGrid : MonoBehaviour {
 						Gizmos.color = Color.yellow;
 					}
 				}
-                Gizmos.DrawSphere(n.Position, offset);
+                Gizmos.DrawSphere(n.Position, radius);
 			}
 		}
 	}
@@ -112,7 +112,7 @@ public class NodeGrid : MonoBehaviour {
 		{
 			return finalPath;
 		}
-		List<Node> neighbours = new List<Node>();          //list in which we save all open list items
+		List<Node> openList = new List<Node>();          //list in which we save all open list items
 		HashSet<Node> closedList = new HashSet<Node>();       //list in which we save all closed list items
 		List<int> neighbourList;                    //list which holds node neighbours
 
@@ -140,7 +140,7 @@ public class NodeGrid : MonoBehaviour {
 
 				heuristic = calculate_heuristic(neighbourNode, _endNode, cost_x, cost_diagonal);
 
-				if (neighbours.Contains(neighbourNode) || closedList.Contains(neighbourNode)) {   //check if this neighbour node is already in the open list or the closed list
+				if (openList.Contains(neighbourNode) || closedList.Contains(neighbourNode)) {   //check if this neighbour node is already in the open list or the closed list
 					if (neighbourNode.g > cost) {                                                    //and if the cost for this neighbour is bigger than what we calculated
 						neighbourNode.g = cost;
 						neighbourNode.h = heuristic;
@@ -150,17 +150,17 @@ public class NodeGrid : MonoBehaviour {
 					neighbourNode.g = cost;
 					neighbourNode.h = heuristic;
 					neighbourNode.parentNode = currentNode.ID;
-					neighbours.Add(neighbourNode);
+					openList.Add(neighbourNode);
 				}
 			}
 			closedList.Add(currentNode);
-			neighbours.Remove(currentNode);
-			if (neighbours.Count <= 0) 
+			openList.Remove(currentNode);
+			if (openList.Count <= 0) 
 			{			//if we reach the end of the open list but we cant find the final node, we return a empity list
 				return finalPath;
 			}
-			currentNode = neighbours[0];				//select the first open list item to be the current node, because it is the one with the lowest F cost
-			foreach (Node n in neighbours) {
+			currentNode = openList[0];				//select the first open list item to be the current node, because it is the one with the lowest F cost
+			foreach (Node n in openList) {
 				if (n.f < currentNode.f) {
 					currentNode = n;
 				}
@@ -356,8 +356,8 @@ public class NodeGrid : MonoBehaviour {
 		List<int> nodeNeighbours = new List<int>();
 
 
-		for (y = _node.gridY - 1; y <= _node.gridY + neighbours_range; y++) {
-			for (x = _node.gridX - 1; x <= _node.gridX + neighbours_range; x++) {
+		for (y = _node.gridY - neighbours_range; y <= _node.gridY + neighbours_range; y++) {
+			for (x = _node.gridX - neighbours_range; x <= _node.gridX + neighbours_range; x++) {
 				if ((x == _node.gridX) && (y == _node.gridY))
 				{
 					continue;

@@ -83,12 +83,12 @@ public class foxy_cript_dialogtree : Dialog_tree
     {
         if (_diag.title == "foxy_cript_b_1")
         {
-            int points = 0;
+            int missing_start = 0;
             List<Talk_item> custom_dialog = new List<Talk_item>();
 
             custom_dialog.Add(new Talk_item("foxy_cript_b_1", "talk", true, 5.0f));
             custom_dialog.Add(new Talk_item("foxy_cript_b_2_1", "talk", true, 5.0f));
-            points = custom_dialog.Count;
+            missing_start = custom_dialog.Count;
 
             if (!root.get_event("cid_give_pliz"))
                 custom_dialog.Add(new Talk_item("foxy_cript_b_2_2", "talk", true, 5.0f));
@@ -99,7 +99,7 @@ public class foxy_cript_dialogtree : Dialog_tree
             if (!root.get_event("cid_give_salt"))
                 custom_dialog.Add(new Talk_item("foxy_cript_b_2_5", "talk", true, 5.0f));
 
-            if (points < custom_dialog.Count - 1)
+            if (missing_start < custom_dialog.Count - 1)
                 custom_dialog.Insert(custom_dialog.Count - 1, new Talk_item("foxy_cript_b_2_4", "talk", true, 5.0f));
             
             root.text_manager.set_conversation(custom_dialog);

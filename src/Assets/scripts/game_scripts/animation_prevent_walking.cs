@@ -6,12 +6,12 @@ public class animation_prevent_walking : MonoBehaviour
 
     private void set_walking_speed()
     {
-        g_character.Movement_speed = 8;
+        g_character.Movement_speed = constNames.WALK_SPEED;
     }
 
     private void set_running_speed()
     {
-        g_character.Movement_speed = 24;
+        g_character.Movement_speed = constNames.RUN_SPEED;
     }
 
     private void cant_walk()

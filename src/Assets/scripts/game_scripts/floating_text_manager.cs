@@ -103,9 +103,9 @@ public class floating_text_manager : MonoBehaviour
             music_manager.kill_current_voices();
 
             if (conversation[0].skip_able)
-                next_talk_item_time = music_manager.play_voice(music_manager.load_clip("cat_voice/cat_" + Random.Range(0, 2).ToString()), Vector3.zero);
+                next_talk_item_time = music_manager.play_voice(music_manager.load_clip("cat_voice/cat_" + Random.Range(0, constNames.cat_voice_max).ToString()), Vector3.zero);
             else
-                music_manager.play_voice(music_manager.load_clip("cat_voice/cat_" + Random.Range(0, 2).ToString()), Vector3.zero);
+                music_manager.play_voice(music_manager.load_clip("cat_voice/cat_" + Random.Range(0, constNames.cat_voice_max).ToString()), Vector3.zero);
         }
         if (next_talk_item_time == 0)
             next_talk_item_time = conversation[0].time;

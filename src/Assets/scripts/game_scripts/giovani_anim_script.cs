@@ -27,7 +27,7 @@ public class giovani_anim_script : MonoBehaviour {
             //Player grab;
             root.player_script.clean_character_actions();
             root.player_script.animate("grab");
-            Invoke("endgrab", 0.5f);
+            Invoke("endgrab", constNames.TIME_CID_GRAB_ANIMATION_TIME);
             can_grab = false;
         }
     }

@@ -33,7 +33,7 @@ public class jeffrey_anim_scripts : MonoBehaviour {
         //Player grab;
         root.player_script.clean_character_actions();
         root.player_script.animate("grab");
-        Invoke("cid_end_give", 0.5f);
+        Invoke("cid_end_give", constNames.TIME_CID_GRAB_ANIMATION_TIME);
     }
     void cid_end_give()
     {

@@ -476,7 +476,7 @@ public class Interactable_object : MonoBehaviour
     {
         generic_one_liner("generic_no" + (generic_no_counter++).ToString());
 
-        if (generic_no_counter > 3)
+        if (generic_no_counter > constNames.MAX_GENERIC_NO)
             generic_no_counter = 0;
     }
 

@@ -9,15 +9,15 @@ public class change_int_obj_collider_for_mobile : MonoBehaviour
     {
         if (root.mobile)
         {
-            PolygonCollider2D p = GetComponent<PolygonCollider2D>();
+            PolygonCollider2D mobile_collider = GetComponent<PolygonCollider2D>();
 
-            if (p != null &&
+            if (mobile_collider != null &&
                 transform.parent.gameObject != null)
             {
                 PolygonCollider2D parent = transform.parent.gameObject.GetComponent<PolygonCollider2D>();
 
             if (parent != null)
-                    parent.SetPath(0, p.GetPath(0));
+                    parent.SetPath(0, mobile_collider.GetPath(0));
             }
         }
 

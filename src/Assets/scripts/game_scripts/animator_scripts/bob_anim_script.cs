@@ -29,7 +29,7 @@ public class bob_anim_script : MonoBehaviour
         //Player grab;
         root.player_script.clean_character_actions();
         root.player_script.animate("grab");
-        Invoke("player_endgrab", 0.5f);
+        Invoke("player_endgrab", constNames.TIME_CID_GRAB_ANIMATION_TIME);
     }
 
     void player_endgrab()

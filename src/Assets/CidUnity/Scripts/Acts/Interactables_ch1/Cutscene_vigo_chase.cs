@@ -147,7 +147,7 @@ private string event_first_time="vigochasefirsttime";
 				
 			
 				case 3:
-			cid.Movement_speed=24f;
+			cid.Movement_speed=constNames.RUN_SPEED;
 			cid.walk_to (step_exit);
 			set_timer(1.5f);
 					break;

@@ -41,7 +41,7 @@ public class Interactable_beto : Interactable_actor, Idirectable {
 		{
 					
 				
-				current_user.emote (4);
+				current_user.emote (constNames.EMOTE_PARTY_HORN);
 
 		}
 		

@@ -63,8 +63,8 @@ public class Interactable_betsy : Interactable_actor {
 		void Update ()
 		{
 				if (is_inlove) {
-						float d = (turn_go.transform.position.x < root.player_script.transform.position.x) ? -1 : 1;
-						turn_go.transform.localScale = new Vector3 (d * Mathf.Abs (turn_go.transform.localScale.x), turn_go.transform.localScale.y, turn_go.transform.localScale.z);
+						float facing = (turn_go.transform.position.x < root.player_script.transform.position.x) ? -1 : 1;
+						turn_go.transform.localScale = new Vector3 (facing * Mathf.Abs (turn_go.transform.localScale.x), turn_go.transform.localScale.y, turn_go.transform.localScale.z);
 				}
 		}
 }

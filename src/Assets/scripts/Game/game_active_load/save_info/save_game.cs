@@ -72,12 +72,10 @@ public static class saveload_bh
             _rect.height = _text.height;
             _rect.width = _text.width;
 
-            Sprite _sprite = Sprite.Create(_text,
+            return Sprite.Create(_text,
                 _rect,
                 new Vector2(0.5f, 0.5f),
                 60f);
-
-            return _sprite;
         }
         else
         {

@@ -184,7 +184,7 @@ public class paulo_dialogtree : Dialog_tree, Idirectable {
     private void animate_use()
     {
         root.player_script.animate("grab");
-        Invoke("end_grab_animation", 0.5f);
+        Invoke("end_grab_animation", constNames.TIME_CID_GRAB_ANIMATION_TIME);
     }
 
     private void end_grab_animation()

@@ -43,8 +43,7 @@ public class toadman_dialogtree : Dialog_tree {
         starting_dialog = selected_item;
 
         //II
-        string item_name = "toadman_introb_";
-        selected_item = new Dialog_item(item_name, 1, 2, "none", "none", "none", "none");
+        selected_item = new Dialog_item("toadman_introb_", 1, 2, "none", "none", "none", "none");
         secondary_start_dialog = selected_item;
 
         //II
