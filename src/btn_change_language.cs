@@ -16,7 +16,7 @@ public class btn_change_language : MonoBehaviour
         }
         else
         {
-            root.language_selected = select_language(root.language_selected, 6);
+            root.language_selected = select_language(root.language_selected, constNames.lang_max);
             array_active_texts = GameObject.FindObjectsOfType<localize_text>();
             if (array_active_texts.Length > 0)
             {

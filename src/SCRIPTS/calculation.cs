@@ -8,7 +8,7 @@ public static class calculation
     public static int calculate_depth( Vector3 _vect, int _offset )
     {
 
-        return Mathf.RoundToInt( ( _vect.y * -1 * sorting_multypiler ) + (int) _offset );
+        return Mathf.RoundToInt( ( _vect.y * -1 * sorting_multypiler ) + _offset );
 
     }
 

@@ -179,8 +179,8 @@ public class camera_movement : MonoBehaviour {
             if ( camera_target == root.player_script.gameObject && root.player_script.camera_properties != null )
             {
 
-                root.player_script.camera_properties.aproach_speed = 2;
-                root.player_script.camera_properties.zoom_speed = 10;
+                root.player_script.camera_properties.aproach_speed = constNames.DEFAULT_CAMERA_APROACH_SPEED_MULTYPILER;
+                root.player_script.camera_properties.zoom_speed = constNames.DEFAULT_CAMERA_ZOOM_SPEED;
 
                 set_target( root.player_script.camera_properties );
 

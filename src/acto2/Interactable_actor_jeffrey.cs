@@ -58,7 +58,7 @@ public class Interactable_actor_jeffrey : Interactable_actor , Idirectable{
 		void cid_give(){
 			root.player_script.clean_character_actions ();
 			root.player_script.animate ("grab");
-			Invoke ("cid_end_give", .5f);
+			Invoke ("cid_end_give", constNames.TIME_CID_GRAB_ANIMATION_TIME);
 		}
 		void cid_end_give(){
 			grab_item ();

@@ -7,8 +7,8 @@ public class Interactable_mangoose_cript : Interactable_actor {
 	public Interactable_actor foxy_script;
 
 	public override void Start(){
-		(lie_polly as Behaviour).enabled = !root.get_event ("mangfixedleg");
-		(stand_polly as Behaviour).enabled = root.get_event ("mangfixedleg");
+		lie_polly.enabled = !root.get_event ("mangfixedleg");
+		stand_polly.enabled = root.get_event ("mangfixedleg");
 		 
 
 		if (!root.get_event ("mangfixedleg")) {

@@ -161,7 +161,7 @@ public class interactive_foxy_cript : Interactable_actor, Idirectable {
 			set_timer (4f);
 		}
 		if(step == 103){
-			(chest_anim as Behaviour).enabled = true;
+			chest_anim.enabled = true;
 			set_timer (2.7f);
 		}
 		if (step == 104) {

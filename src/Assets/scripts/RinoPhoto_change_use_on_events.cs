@@ -13,14 +13,14 @@ public class RinoPhoto_change_use_on_events : MonoBehaviour
 			return;
 		}
 		
-		bool b = root.get_event ("rinobrokenstaff");
+		bool staff_broken = root.get_event ("rinobrokenstaff");
 		
-		if(root.get_item ("rino_love_letter") != null || b)
+		if(root.get_item ("rino_love_letter") != null || staff_broken)
 		{
 			script_go.can_be_use = false;
 		}
 		
-		if(b)
+		if(staff_broken)
 		{
 			script_go.cant_use_dialog = new string[]{"wildlife_photo_pile_nograb_b"};
 		}

@@ -21,7 +21,7 @@ public class talkable_actor_default_bh : MonoBehaviour, Italkable {
 
     private const string talk_bool_name = "talking";
     private const string emote_bool_name = "emote";
-    private const string emote_indx_name = "talk_indx";
+    private const string talk_indx_name = "talk_indx";
 
     #region REFACTOR
 
@@ -89,7 +89,7 @@ public class talkable_actor_default_bh : MonoBehaviour, Italkable {
             }
             else
             {
-                body.SetInteger(emote_indx_name, Random.Range(1, max_talk_indx + 1));
+                body.SetInteger(talk_indx_name, Random.Range(1, max_talk_indx + 1));
                 body.SetTrigger(_anim);
             }
             

@@ -47,12 +47,12 @@ public class Dialog_item {
 	}
 
 	public List<Talk_item> create_talk_items(string title, int minindx,int lastindx){
-		List<Talk_item> _temp = new List<Talk_item>();
+		List<Talk_item> _talk_items = new List<Talk_item>();
 		for(int i = minindx; i <= lastindx;i++)
 		{
-			_temp.Add(new Talk_item(title + i.ToString(), "talk",true,5));
+			_talk_items.Add(new Talk_item(title + i.ToString(), "talk",true,5));
 		}
-		return _temp;
+		return _talk_items;
 	}
 
 	public void disapear_after_dialog(){

@@ -88,7 +88,7 @@ public class Dialog_tree : MonoBehaviour {
 		selected_item = new Dialog_item ("testing 1: la marta martosa martea en la arena", "none", "none", _talk_points);
 		items.Add(selected_item);
 		_talk_points.Clear();
-		_talk_points.Add(new Talk_item((Italkable)root.player_script, "bye rodrigo.", "talk", true, 5f));
+		_talk_points.Add(new Talk_item(root.player_script, "bye rodrigo.", "talk", true, 5f));
 		_talk_points.Add(new Talk_item(dialog_actor, "bye muchi muchi muuu", "talk", true, 5f));
 		selected_item = new Dialog_item ("byeee", "none", final_level, _talk_points);
 		items.Add(selected_item);
@@ -146,7 +146,7 @@ public class Dialog_tree : MonoBehaviour {
 			_instance.transform.localPosition = new Vector3(0,y_offset,Camera.main.transform.position.z + 0.5f);
 			_instance.transform.localScale = new Vector3 (1,1,1);
 			if (root.mobile == true && _counter % 2 != 0) {
-				_instance.change_back_alpha(0.8f);
+				_instance.change_back_alpha(constNames.BTN_DIALOG_BACKGROUND_ALTERNATE_ALPHA);
 			}
 			btn_items.Add (_instance);
 			y_offset = _instance.next_offset();

@@ -34,7 +34,7 @@ public class btn_dialog_bh : MonoBehaviour, Iclick_target_parent {
 		parent_tree = _parent_tree;
 		display_text.fontSize = root.text_size_actual;
 		if (mobile == true) {
-			if (resolution_manager.camera_current_aspect == 1.3333334f) {
+			if (resolution_manager.camera_current_aspect == 4f / 3f) {
 				display_text.fontSize = root.text_size_actual;
 			} else {
 				display_text.fontSize = root.text_size_actual + 15;
@@ -71,10 +71,10 @@ public class btn_dialog_bh : MonoBehaviour, Iclick_target_parent {
 		if (mobile == true) {
 
 		}
-		text_height += 0.2f;
+		text_height += constNames.BTN_DIALOG_MIN_MARGIN_MOBILE;
 		if (is_bottom_diag) {
-			text_height += 0.5f;
-			text_size.transform.Translate (0,0.5f,0);
+			text_height += bottom_diag_margin;
+			text_size.transform.Translate (0,bottom_diag_margin,0);
 		}
 		text_size.sizeDelta = new Vector2(text_width/Text_scale,  text_height/Text_scale);
 		background.transform.localScale = new Vector3 ((resolution_manager.Default_camera_width * 2f), text_height,1);

@@ -331,8 +331,8 @@ public class root : MonoBehaviour
     {
         if (!debug_force_language)
         {
-            voice_selected = PlayerPrefs.GetInt("voice_language", 0);
-            language_selected = PlayerPrefs.GetInt("text_language", 0);
+            voice_selected = PlayerPrefs.GetInt("voice_language", constNames.DEFAULT_LANGUAGE);
+            language_selected = PlayerPrefs.GetInt("text_language", constNames.DEFAULT_LANGUAGE);
         }
 
         subtitles_on = calculation.int_to_bool(PlayerPrefs.GetInt("subtitles", 1));
@@ -380,7 +380,7 @@ public class root : MonoBehaviour
         return constNames.cat_texts[UnityEngine.Random.Range(0, constNames.cat_texts.Length)];
     }
 
-    public static int get_item_desc_count(string _id, string _long_id = "_")
+    public static int get_item_desc_count(string _id, string _id_separator = "_")
     {
         int _count = 0;
         bool found = false;
@@ -392,7 +392,7 @@ public class root : MonoBehaviour
 
         while (!found && _count < 100)
         {
-            if (Localization_dictionary.localizedText.ContainsKey(_id + _long_id + (_count + 1).ToString()))
+            if (Localization_dictionary.localizedText.ContainsKey(_id + _id_separator + (_count + 1).ToString()))
             {
                 _count++;
             }
@@ -843,9 +843,7 @@ public class root : MonoBehaviour
     // Loading animator
     public static RuntimeAnimatorController load_animator(string _location)
     {
-        RuntimeAnimatorController _animator = Resources.Load<RuntimeAnimatorController>(_location);
-
-        return _animator;
+        return Resources.Load<RuntimeAnimatorController>(_location);
     }
 
 }

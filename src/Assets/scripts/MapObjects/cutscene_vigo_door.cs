@@ -93,7 +93,7 @@ public class cutscene_vigo_door : cutscene_director
 	private void animate_cid_test_door ()
 	{
 		root.player_script.animate("grab");
-		Invoke("animate_cid_test_door_end", 0.5f);
+		Invoke("animate_cid_test_door_end", constNames.TIME_CID_GRAB_ANIMATION_TIME);
 	}
 	
 	private void animate_cid_test_door_end ()

@@ -109,7 +109,7 @@ public class dog_growl_cutscene : cutscene_director
 			case 11:
 				root.player_script.copy_direction(step2);
 				set_timer(0.5f);
-				root.player_script.Movement_speed = 24;
+				root.player_script.Movement_speed = constNames.RUN_SPEED;
 				root.player_script.body.runtimeAnimatorController = cid_run_controller;
 				break;
 				

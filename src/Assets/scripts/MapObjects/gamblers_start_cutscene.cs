@@ -165,7 +165,7 @@ public class gamblers_start_cutscene : cutscene_director
 	{
 		root.player_script.clean_character_actions();
 		root.player_script.animate("grab");
-		Invoke ("cid_end_grab",0.5f);
+		Invoke ("cid_end_grab",constNames.TIME_CID_GRAB_ANIMATION_TIME);
 		Invoke ("sausage_disapear",0.5f);
 	}
 	

@@ -70,7 +70,7 @@ public class pedro_get_coat_cutscene : cutscene_director
 	private void cid_give ()
 	{
 		root.player_script.animate("grab");
-		Invoke("cid_end_give",0.5f);
+		Invoke("cid_end_give",constNames.TIME_CID_GRAB_ANIMATION_TIME);
 	}
 	
 	private void cid_end_give ()

@@ -103,7 +103,7 @@ public class Int_chickenmutantdrum : Interactable_object, Idirectable
 		{
 		case 1:
 			root.player_script.body.runtimeAnimatorController = root.load_animator("cid_animators/cid_controller_run");
-			root.player_script.Movement_speed = 24f;
+			root.player_script.Movement_speed = constNames.RUN_SPEED;
 			root.main_camera_script.camera_target = null;
 			current_user.PathFinder = vigo.PathFinder;
 			current_user.clean_character_actions();

@@ -44,8 +44,8 @@ public class Cutsene_director_pidgeon_expl : cutscene_director
             case 05:
                 root.player_script.look_at(parent_script.center_pointer);
                 list_talk.Clear();
-                list_talk.Add(newTalk((Italkable)root.player_script, "suspicious_bench_use_peanuts_bread_3", "talk", true));
-                list_talk.Add(newTalk((Italkable)root.player_script, "suspicious_bench_use_peanuts_bread_4", "talk", true));
+                list_talk.Add(newTalk(root.player_script, "suspicious_bench_use_peanuts_bread_3", "talk", true));
+                list_talk.Add(newTalk(root.player_script, "suspicious_bench_use_peanuts_bread_4", "talk", true));
                 set_conversation(list_talk, true);
                 break;
 

@@ -79,28 +79,28 @@ public class voice_check_manager : MonoBehaviour {
 	}
 
 	private void change_voice_with_filter(int _i){
-		bool loop_active = false;
+		bool stop_loop = false;
 		actor_filter = txt_filter.text;
-		while (!loop_active) {
+		while (!stop_loop) {
 			indx_voice = indx_voice + _i;
 			if (actor_filter != string.Empty) {//if have filter
 				if (indx_voice <= 0) {//0 limit
-					loop_active = true;
+					stop_loop = true;
 					indx_voice = 0;
 				}
 				if (indx_voice >= keys.Length) {//last key
-					loop_active = true;
+					stop_loop = true;
 					indx_voice = keys.Length - 1;
 				}
 				id_selected = keys [indx_voice];
 				if (root.get_localized_text_actor (id_selected) == actor_filter)  {//if suitable
-					loop_active = true;
+					stop_loop = true;
 				}
 				if (actor_filter=="cid" && root.get_localized_text_actor (id_selected) == string.Empty){
-					loop_active = true;
+					stop_loop = true;
 				}
 			} else {//if have no filter go to last entry
-				loop_active = true;
+				stop_loop = true;
 				indx_voice = Mathf.Clamp (indx_voice, 0, keys.Length - 1);
 			}
 		}

@@ -59,7 +59,7 @@ public class verb_menu : MonoBehaviour
         sp_render.sprite = null;
         main_sprite_disable = true;
 
-        GameObject canvas = Instantiate(root.Obj_repo.mobile_btns) as GameObject;
+        GameObject canvas = Instantiate(root.Obj_repo.mobile_btns);
 
         canvas.transform.parent = transform;
         canvas.transform.localPosition = Vector3.zero;
@@ -73,7 +73,7 @@ public class verb_menu : MonoBehaviour
         mobile_text = btns.GetComponentsInChildren<Text>();
 
         mobile_back_collider = canvas.gameObject.AddComponent<BoxCollider2D>();
-        set_collision_box((BoxCollider2D)mobile_back_collider, 0, btn_mobile_move_speed, 0, btn_mobile_move_speed);
+        set_collision_box((BoxCollider2D)mobile_back_collider, 0, 50, 0, 50);
         
 
     }

@@ -21,11 +21,11 @@ public class ch2_end_graveyard : MonoBehaviour {
 		}
 		//tester skip this movie, but start will be called and crash
 		GameObject _nwf = Resources.Load<GameObject> ("foxy_graveyard");
-		ch_foxy = (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+		ch_foxy = Instantiate (_nwf).GetComponent<Game_Character> ();
 		ch_foxy.gameObject.GetComponent<Obj_sizeCalculator> ().size_reference_y = resizers;
 
 		_nwf = Resources.Load<GameObject> ("wal_graveyard");
-		ch_wal = (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+		ch_wal = Instantiate (_nwf).GetComponent<Game_Character> ();
 		ch_wal.gameObject.GetComponent<Obj_sizeCalculator>().size_reference_y=resizers;
 
 		ch_foxy.look_left ();

@@ -32,13 +32,13 @@ public class ch2_end_tabern_front : MonoBehaviour, Idirectable {
 			return;
 		}
 		GameObject _nwf = Resources.Load<GameObject> (res_folder+"foxy_tabfront");
-		ch_foxy = (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+		ch_foxy = Instantiate (_nwf).GetComponent<Game_Character> ();
 
 		_nwf = Resources.Load<GameObject> (res_folder+"wal_tabfront");
-		ch_wal = (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+		ch_wal = Instantiate (_nwf).GetComponent<Game_Character> ();
 
 		_nwf = Resources.Load<GameObject> (res_folder+"mang_tabfront");
-		ch_mang= (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+		ch_mang= Instantiate (_nwf).GetComponent<Game_Character> ();
 
 		ch_wal.PathFinder = pathfinder;
 		ch_foxy.PathFinder = pathfinder;

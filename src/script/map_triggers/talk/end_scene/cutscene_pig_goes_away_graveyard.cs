@@ -17,7 +17,7 @@ public class cutscene_pig_goes_away_graveyard : MonoBehaviour,Idirectable {
 			if (!root.get_event (event_movie)) {
 				rdy = true;
 				GameObject _nwf = Resources.Load<GameObject> ("pig_cript");
-				ch_pig = (Instantiate (_nwf) as GameObject).GetComponent<Game_Character> ();
+				ch_pig = Instantiate (_nwf).GetComponent<Game_Character> ();
 				ch_pig.gameObject.GetComponent<Obj_sizeCalculator>().size_reference_y=size_pivots;
 				ch_pig.PathFinder = root.player_script.PathFinder;
 				ch_pig.sfx_step1 = sfx_step1;
